@@ -1,0 +1,13 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace FendeNor.Views.NodeControls
+{
+    public partial class ParameterNodeControlView : UserControl
+    {
+        public ParameterNodeControlView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace FendeNor
+{
+    public record ObjectAndName(object ObjectValue, string Name);
+}

@@ -1,0 +1,96 @@
+#pragma warning disable 1591
+
+namespace FendeNor.Views {
+    using System;
+    using Avalonia;
+    using Avalonia.Controls;
+    using Avalonia.Data;
+    using Avalonia.Data.Converters;
+    using Avalonia.Input;
+    using Avalonia.Markup.Xaml.MarkupExtensions;
+    using Avalonia.Media;
+    
+    
+    /// <summary>
+    /// MainWindow
+    /// </summary>
+    public partial class MainWindow : Avalonia.Controls.Window
+    {
+        private partial class XamlClosure_3
+        {
+            public static object Build_15(System.IServiceProvider e)
+            {
+                IValueConverter FindConverter(string key) => new StaticResourceExtension(key).ProvideValue(e) as IValueConverter;
+
+                var flyout = new MenuFlyout();
+                flyout.Items.Add(CreateEditMenuItem("Добавить параметр", "AddParameterCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Добавить группу параметров", "AddParameterGroupCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Добавить пользовательскую группу параметров", "AddCustomParameterGroupCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Добавить конфигурацию", "AddConfigurationCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Редактировать", "EditCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Удалить", "DeleteCommand", FindConverter));
+
+                var separator = new Separator();
+                separator.Bind(Visual.IsVisibleProperty, CreateSiblingCountBinding(FindConverter));
+                flyout.Items.Add(separator);
+
+                flyout.Items.Add(CreateMoveMenuItem("Переместить вверх", "MoveUpCommand", true, FindConverter));
+                flyout.Items.Add(CreateMoveMenuItem("Переместить вниз", "MoveDownCommand", false, FindConverter));
+
+                var button = new Button();
+                button.Flyout = flyout;
+
+                var icon = new PathIcon();
+                button.Content = icon;
+                icon.Data = new StaticResourceExtension("Icon_dots").ProvideValue(e) as Geometry;
+                icon.Width = 10;
+                icon.Height = 10;
+
+                return button;
+            }
+
+            private static MenuItem CreateEditMenuItem(string header, string commandName, Func<string, IValueConverter> findConverter)
+            {
+                var item = new MenuItem { Header = header };
+                item.Bind(MenuItem.CommandProperty, CreateWindowBinding(commandName));
+                item.Bind(MenuItem.CommandParameterProperty, new Binding());
+
+                var enabledBinding = CreateWindowBinding("ServerRunningStatus");
+                enabledBinding.Converter = findConverter("CheckServerRunningStatusConverter");
+                enabledBinding.ConverterParameter = ServerRunningStatus.NotRunning;
+                item.Bind(InputElement.IsEnabledProperty, enabledBinding);
+
+                return item;
+            }
+
+            private static MenuItem CreateMoveMenuItem(string header, string commandName, bool moveUp, Func<string, IValueConverter> findConverter)
+            {
+                var item = new MenuItem { Header = header };
+                item.Bind(MenuItem.CommandProperty, CreateWindowBinding(commandName));
+                item.Bind(MenuItem.CommandParameterProperty, new Binding());
+                item.Bind(Visual.IsVisibleProperty, CreateSiblingCountBinding(findConverter));
+                item.Bind(InputElement.IsEnabledProperty, new Binding
+                {
+                    Converter = findConverter("CanMoveNodeConverter"),
+                    ConverterParameter = moveUp
+                });
+
+                return item;
+            }
+
+            private static Binding CreateWindowBinding(string viewModelProperty)
+            {
+                return new Binding("DataContext." + viewModelProperty) { ElementName = "window" };
+            }
+
+            private static Binding CreateSiblingCountBinding(Func<string, IValueConverter> findConverter)
+            {
+                return new Binding("Parent.Children.Count")
+                {
+                    Converter = findConverter("IsValueGreaterThanConverter"),
+                    ConverterParameter = "1"
+                };
+            }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Templates;
+using Avalonia.Data;
+using Avalonia.Data.Converters;
+using Avalonia.Markup.Xaml;
+using FendeNor.Converters;
+using FendeNor.ViewModels;
+using System;
+using FendeNor.Models;
+using FendeNor.Models.Nodes;
+
+namespace FendeNor.Views
+{
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            AddResources();
+            InitializeComponent();
+#if DEBUG
+            this.AttachDevTools(new Avalonia.Diagnostics.DevToolsOptions()
+            {
+                StartupScreenIndex = 0,
+                ShowAsChildWindow = false
+            });
+#endif
+        }
+
+        private void AddResources()
+        {
+            Resources.Add("ServerRunningStatusToTextConverter", new ServerRunningStatusToTextConverter());
+            Resources.Add("GetNodesPathConverter", new GetNodesPathConverter());
+            Resources.Add("CheckServerRunningStatusConverter", new CheckServerRunningStatusConverter());
+            Resources.Add("IsValueGreaterThanConverter", new IsValueGreaterThanConverter());
+            Resources.Add("CanMoveNodeConverter", new CanMoveNodeConverter());
+            Resources.Add("GetParameterTypeConverter", new GetParameterTypeConverter());
+            Resources.Add("GetParameterRangeConverter", new GetParameterRangeConverter());
+            Resources.Add("GetColorBasedOnParameterNodeConverter", new GetColorBasedOnParameterNodeConverter());
+            Resources.Add("GetColorBasedOnRunningStatusConverter", new GetColorBasedOnRunningStatusConverter());
+            Resources.Add("NodeToIconConverter", new NodeToIconConverter());
+            Resources.Add("NodeToPathIconConverter", new NodeToPathIconConverter());
+            Resources.Add("NodeDataTemplateSelector", CreateNodeDataTemplateSelector());
+        }
+
+        private NodeDataTemplateSelector CreateNodeDataTemplateSelector()
+        {
+            var selector = new NodeDataTemplateSelector();
+            selector.AvailableTemplates.Add("RootNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildRootNodeView()));
+            selector.AvailableTemplates.Add("CommunicationChannelNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildCommunicationChannelNodeView()));
+            selector.AvailableTemplates.Add("DeviceNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildDeviceNodeView()));
+            selector.AvailableTemplates.Add("DevicesFolderNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildDevicesFolderNodeView()));
+            selector.AvailableTemplates.Add("ParameterNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildParameterNodeView()));
+            selector.AvailableTemplates.Add("ParametersFolderNode", new FuncDataTemplate<ServerNode>((node, scope) => BuildParametersFolderNodeView()));
+            return selector;
+        }
+
+        private Control BuildRootNodeView()
+        {
+            var addChannelItem = new MenuItem { Header = "Добавить канал связи" };
+            addChannelItem.Bind(MenuItem.CommandProperty, new Binding("DataContext.AddCommunicationChannelCommand") { Source = this });
+            addChannelItem.Bind(MenuItem.CommandParameterProperty, new Binding());
+            addChannelItem.Bind(InputElement.IsEnabledProperty, new Binding("DataContext.ServerStatus")
+            {
+                Source = this,
+                Converter = (IValueConverter?)this.FindResource("CheckServerRunningStatusConverter"),
+                ConverterParameter = ServerRunningStatus.NotRunning
+            });
+
+            var flyout = new MenuFlyout();
+            flyout.Items.Add(addChannelItem);
+
+            var icon = new PathIcon { Width = 10d, Height = 10d };
+            icon.SetValue(PathIcon.DataProperty, this.FindResource("Icon_dots"));
+
+            return new Button
+            {
+                Flyout = flyout,
+                Content = icon
+            };
+        }
+
+        private async void MainWindow_Closing(object? sender, WindowClosingEventArgs e)
+        {
+            e.Cancel = true;
+            if (DataContext is MainWindowViewModel viewModel)
+            {
+                var can_close = await viewModel.DoBeforeExit();
+                if (can_close)
+                {
+                    this.Closing -= MainWindow_Closing;
+                    Close();
+                }
+            }
+            else
+            {
+                this.Closing -= MainWindow_Closing;
+                Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace FendeNor.ViewModels
+{
+    public abstract class ViewModelBase : ObservableObject
+    {
+    }
+}

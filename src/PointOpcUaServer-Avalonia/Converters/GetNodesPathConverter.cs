@@ -1,0 +1,29 @@
+using Avalonia.Data;
+using Avalonia.Data.Converters;
+using System;
+
+namespace FendeNor.Converters
+{
+    public class GetNodesPathConverter : IValueConverter
+    {
+        public object? Convert(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
+        {
+            if (value == null)
+            {
+                return "Новый файл";
+            }
+
+            if (value is string && string.IsNullOrEmpty((string)value))
+            {
+                return "Новый файл";
+            }
+
+            return BindingValue<object>.DoNothing;
+        }
+
+        public object? ConvertBack(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

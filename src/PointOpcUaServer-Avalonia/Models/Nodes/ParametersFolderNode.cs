@@ -1,0 +1,41 @@
+using Opc.Ua;
+using Point;
+using System.Text.Json.Serialization;
+
+namespace FendeNor.Models.Nodes
+{
+    public class ParametersFolderNode : FolderNode
+    {
+        public ParametersFolderNode(ServerNode parent) : base(parent)
+        {
+        }
+
+        [JsonConstructor]
+        protected ParametersFolderNode(string symbolicName, string displayName, bool inWork, ValidatingObservableCollection<ServerNode> children) : base(symbolicName, displayName, inWork, children)
+        {
+        }
+
+        public override BaseInstanceState GetOpcUaState(BaseInstanceState parent)
+        {
+            if (parent is not null)
+            {
+                if (parent is DeviceState ds || parent is ParametersFolderState pfs)
+                {
+                    return new ParametersFolderState(parent);
+                }
+            }
+
+            throw new ArgumentException();
+        }
+
+        protected override bool ValidateAddChild(ServerNode child)
+        {
+            if (child is ParametersFolderNode || child is ParameterNode)
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

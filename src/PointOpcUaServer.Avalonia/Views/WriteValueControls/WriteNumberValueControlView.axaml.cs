@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace FendeNor.Views.WriteValueControls;
+
+public partial class WriteNumberValueControlView : UserControl
+{
+    public WriteNumberValueControlView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,8 @@
+using System.Threading.Tasks;
+
+namespace FendeNor;
+
+public interface IFileSelector
+{
+  Task<string> SelectFileAsync();
+}

@@ -1,0 +1,82 @@
+using Avalonia.Controls;
+using Avalonia.Input.Platform;
+using CommunityToolkit.Mvvm.ComponentModel;
+using MsBox.Avalonia;
+using MsBox.Avalonia.Dto;
+using MsBox.Avalonia.Enums;
+using MsBox.Avalonia.Models;
+using FendeNor.Views;
+
+namespace FendeNor
+{
+    public class WindowService(Window window) : IWindowService
+    {
+        private Window gw = window;
+        private DialogWindow? _dialog;
+
+        /// <summary>
+        /// Close window.
+        /// </summary>
+        public async Task Close(Func<Task<bool>>? onClosing = null)
+        {
+            if (onClosing != null)
+            {                
+                var canClose = await onClosing();
+                if (!canClose)
+                    return;
+            }
+
+            gw.Close();
+        }
+
+        /// <summary>
+        /// Display message box.
+        /// </summary>       
+        public async Task<string> ShowMessageBoxAsync(string title, string text, Icon icon, ButtonDefinition[] buttonDefinitions)
+        {
+            MessageBoxCustomParams @params = new()
+            {
+                ButtonDefinitions = buttonDefinitions,
+                ContentTitle = title,
+                ContentMessage = text,
+                Icon = icon,
+                WindowStartupLocation = WindowStartupLocation.CenterOwner
+            };
+
+            return await MessageBoxManager.GetMessageBoxCustom(@params).ShowWindowDialogAsync(gw);
+        }
+
+        /// <summary>
+        /// Copy text to clipboard.
+        /// </summary>       
+        public async Task CopyTextToClipboard(string text)
+        {
+            if (gw.Clipboard is not null)
+            {
+                await gw.Clipboard.SetTextAsync(text);
+            }
+        }
+
+        public async Task<bool?> ShowDialog(ObservableObject dataContext, string title)
+        {
+            _dialog = new DialogWindow
+            {
+                DataContext = dataContext,
+                Title = title
+            };
+
+            return await _dialog.ShowDialog<bool?>(gw);
+        }
+
+        public async Task CloseDialog(bool? dialogResult, Func<Task>? onClosing = null)
+        {
+            if (_dialog == null)
+                throw new InvalidOperationException();
+
+            if (onClosing != null)
+                await onClosing();
+
+            _dialog.Close(dialogResult);            
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace FendeNor;
+
+public record DisplayNameAndId(string DisplayName, string Id);

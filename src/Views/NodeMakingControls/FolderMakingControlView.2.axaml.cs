@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace FendeNor.Views.NodeMakingControls;
+
+public partial class FolderMakingControlView : UserControl
+{
+    public FolderMakingControlView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace FendeNor.Views.Pages;
+
+public partial class AboutView : UserControl
+{
+    public AboutView()
+    {
+        InitializeComponent();
+    }
+}

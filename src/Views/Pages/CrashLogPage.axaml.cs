@@ -1,0 +1,12 @@
+using Avalonia.Controls;
+
+namespace FendeNor.Views.Pages
+{
+    public partial class CrashLogPage : UserControl
+    {
+        public CrashLogPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

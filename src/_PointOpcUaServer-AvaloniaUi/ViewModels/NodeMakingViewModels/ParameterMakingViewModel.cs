@@ -1,0 +1,181 @@
+using FendeNor.Models.Nodes;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+
+namespace FendeNor.ViewModels.NodeMakingViewModels
+{
+    public class ParameterMakingViewModel : NodeMakingViewModel
+    {
+        private DeviceNode _device;
+
+        private DisplayNameAndId _selectedParametersFoldersName;
+
+        private IReadOnlyList<DisplayNameAndId> _parametersNames;
+
+        private DisplayNameAndId _selectedParameterName;
+
+        private bool _readOneTime;
+
+        private string _pollingTimeInSecondsInput = "60";
+
+        private ParameterNode _selectedParameter;
+
+        public IReadOnlyList<DisplayNameAndId> ParametersFoldersNames { get; private set; }
+        public DisplayNameAndId SelectedParametersFoldersName
+        {
+            get => _selectedParametersFoldersName;
+            set
+            {
+                _selectedParametersFoldersName = value;
+                if (_selectedParametersFoldersName is not null)
+                {
+                    List<DisplayNameAndId> pNames = [];
+                    pNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                    ParametersNames = pNames.AsReadOnly();
+                    SelectedParameterName = _parametersNames[0];
+                }
+            }
+        }
+        public IReadOnlyList<DisplayNameAndId> ParametersNames
+        {
+            get => _parametersNames;
+            private set
+            {
+                SetProperty(ref _parametersNames, value);
+            }
+        }
+        public DisplayNameAndId SelectedParameterName
+        {
+            get => _selectedParameterName;
+            set
+            {
+                SetProperty(ref _selectedParameterName, value);
+                if (_selectedParameterName is not null)
+                {
+                    SelectedParameter = _device.GetParameter(_selectedParameterName.Id);
+                    if (NodeToEdit == null)
+                    {
+                        DisplayName = SelectedParameter.DisplayName;
+                        SymbolicName = SelectedParameter.SymbolicName;
+                        Description = SelectedParameter.Description;
+                        ReadOneTime = SelectedParameter.ReadOneTime;
+                        PollingTimeInSecondsInput = SelectedParameter.PollingTimeInSeconds.ToString();
+                    }
+                }
+            }
+        }
+        public bool ReadOneTime
+        {
+            get => _readOneTime;
+            set
+            {
+                SetProperty(ref _readOneTime, value);
+            }
+        }
+        [CustomValidation(typeof(ParameterMakingViewModel), nameof(ValidatePollingTimeInSeconds))]
+        public string PollingTimeInSecondsInput
+        {
+            get => _pollingTimeInSecondsInput;
+            set
+            {
+                SetProperty(ref _pollingTimeInSecondsInput, value, true);
+            }
+        }
+        public ParameterNode SelectedParameter
+        {
+            get => _selectedParameter;
+            private set
+            {
+                SetProperty(ref _selectedParameter, value);
+            }
+        }
+        public ParameterMakingViewModel(IWindowService windowService, DeviceNode parent, ParameterNode nodeToEdit) : base(windowService, parent, nodeToEdit)
+        {
+        }
+        public ParameterMakingViewModel(IWindowService windowService, ParametersFolderNode parent, ParameterNode nodeToEdit) : base(windowService, parent, nodeToEdit)
+        {
+        }
+        protected override void AssignProperties(ServerNode nodeToEdit)
+        {
+            base.AssignProperties(nodeToEdit);
+            if (_parent is DeviceNode d)
+            {
+                _device = d;
+            }
+            else if (_device == null)
+            {
+                _device = _parent.FindParent<DeviceNode>() ?? throw new ArgumentException();
+            }
+            if (nodeToEdit == null)
+            {
+                List<DisplayNameAndId> fNames = [];
+                fNames.AddRange(_device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                ParametersFoldersNames = fNames.AsReadOnly();
+                _selectedParametersFoldersName = ParametersFoldersNames[0];
+                List<DisplayNameAndId> pNames = [];
+                pNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                _parametersNames = pNames.AsReadOnly();
+                SelectedParameterName = _parametersNames[0];
+                DisplayName = _selectedParameter.DisplayName;
+                SymbolicName = _selectedParameter.Id;
+                Description = _selectedParameter.Description;
+                ReadOneTime = _selectedParameter.ReadOneTime;
+                PollingTimeInSecondsInput = _selectedParameter.PollingTimeInSeconds.ToString();
+            }
+            else
+            {
+                ParameterNode p = (ParameterNode)nodeToEdit;
+                bool isComplete = false;
+                foreach (DisplayNameAndId pFName in _device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
+                {
+                    foreach (DisplayNameAndId pName in _device.GetParametersNames(pFName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
+                    {
+                        if (pName.Id == p.Id)
+                        {
+                            isComplete = true;
+                            SelectedParametersFoldersName = pFName;
+                            SelectedParameterName = pName;
+                            break;
+                        }
+                    }
+                    if (isComplete)
+                    {
+                        break;
+                    }
+                }
+                if (!isComplete)
+                {
+                    throw new ArgumentException();
+                }
+                DisplayName = p.DisplayName;
+                SymbolicName = p.SymbolicName;
+                Description = p.Description;
+                ReadOneTime = p.ReadOneTime;
+                PollingTimeInSecondsInput = p.PollingTimeInSeconds.ToString();
+            }
+        }
+
+        public static ValidationResult ValidatePollingTimeInSeconds(string pollingTimeInSecondsInput, ValidationContext context)
+        {
+            if (!int.TryParse(pollingTimeInSecondsInput, out int pollingTimeInSeconds))
+            {
+                return new ValidationResult("Значение должно быть беззнаковым целочисленным типом.");
+            }
+            if (pollingTimeInSeconds < 5)
+            {
+                return new ValidationResult("Значение не может быть меньше 5.");
+            }
+            return ValidationResult.Success!;
+        }
+
+        protected override void SaveNodeEdittedParameters(ServerNode nodeToEdit)
+        {
+            base.SaveNodeEdittedParameters(nodeToEdit);
+            ParameterNode p = (ParameterNode)nodeToEdit;
+            p.ReadOneTime = ReadOneTime;
+            p.PollingTimeInSeconds = int.Parse(PollingTimeInSecondsInput);
+        }
+    }
+}
