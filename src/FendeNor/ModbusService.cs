@@ -166,7 +166,7 @@ namespace FendeNor
                 int count = parameter.AddressCount * 2;
                 Span<byte> bytes = fullBatchBytes.Slice(offset, count);
 
-                if (device.DeviceType == DeviceType.BaseStation || device.DeviceType == DeviceType.BaseStation_R1_D_1_27v)
+                if (device.DeviceType == DeviceType.BaseStation_R1_D || device.DeviceType == DeviceType.BaseStation_R1_D_1_27v)
                 {
                     for (int j = 0; j < count; j += 2)
                     {

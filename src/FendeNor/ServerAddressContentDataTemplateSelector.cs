@@ -17,7 +17,7 @@ namespace FendeNor
 
             string key = status switch
             {
-                ServerRunningStatus.NotRunning or ServerRunningStatus.Starting => "ServerIsNotRunning",
+                ServerRunningStatus.NotRunning or ServerRunningStatus.InProgress => "ServerIsNotRunning",
                 ServerRunningStatus.Running => "ServerIsRunning",
                 _ => throw new ArgumentException(),
             };

@@ -32,7 +32,7 @@ namespace FendeNor
         /// <summary>
         /// Display message box.
         /// </summary>       
-        public async Task<string> ShowMessageBoxAsync(string title, string text, Icon icon, ButtonDefinition[] buttonDefinitions)
+        public async Task<string> ShowMessageBoxAsync(string title, string text, Icon icon, params ButtonDefinition[] buttonDefinitions)
         {
             MessageBoxCustomParams @params = new()
             {

@@ -22,7 +22,7 @@ using FendeNor.ViewModels.WriteValueViewModels;
 
 namespace FendeNor.ViewModels
 {
-    public class MainWindowViewModel : ViewModelBase
+    public partial class MainWindowViewModel : ViewModelBase
     {
         private readonly ModbusService _modbusService = new ModbusService();
         private readonly IWindowService _windowService;
@@ -32,7 +32,7 @@ namespace FendeNor.ViewModels
         private ServerRunningStatus _runningStatus;
         private string _title = _fullAppName;
         private ApplicationInstance _application;
-        private CytaVo _server;
+        private PointOpcUaServer _server;
         private string _serverAddress;
         private IReadOnlyList<ServerNode> _nodes;
         private ServerNode? _selectedNode;
@@ -311,7 +311,7 @@ namespace FendeNor.ViewModels
                 throw new InvalidOperationException();
             }
             _application = application;
-            _server = new CytaVo(_modbusService, (RootFolderNode)Nodes[0], telemetryContext);
+            _server = new PointOpcUaServer(_modbusService, (RootFolderNode)Nodes[0], telemetryContext);
             try
             {
                 await _application.StartAsync(_server);
@@ -606,7 +606,9 @@ namespace FendeNor.ViewModels
                 {
                     SymbolicName = deviceMaking.SymbolicName,
                     DisplayName = deviceMaking.DisplayName,
-                    SlaveId = byte.Parse(((DeviceMakingViewModel)deviceMaking).SlaveIdString!, System.Globalization.NumberStyles.Integer)
+                    SlaveId = byte.Parse(((DeviceMakingViewModel)deviceMaking).SlaveIdString!, System.Globalization.NumberStyles.Integer),
+                    ErrorCount = uint.Parse(((DeviceMakingViewModel)deviceMaking).ErrorCountInput, System.Globalization.NumberStyles.Integer),
+                    DelayAfterErrorInSeconds = uint.Parse(((DeviceMakingViewModel)deviceMaking).DelayAfterErrorInSecondsInput, System.Globalization.NumberStyles.Integer)
                 };
                 AddNode(parent, child);
             }

@@ -304,9 +304,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         return folder;
     }
     
-    public static List<(string name, string id)> GetParametersFoldersDisplayNamesAndIds()
+    public static List<(string DisplayName, string Id)> GetParametersFoldersDisplayNamesAndIds()
     {
-        var parametersFolders = new List<(string name, string id)>
+        var parametersFolders = new List<(string DisplayName, string Id)>
         {
             ("Информация об устройстве", "DeviceInfo"),
             ("Текущие дата и время устройства", "DeviceDateTimeFolder"),
@@ -333,9 +333,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         return parametersFolders;
     }
     
-    public static List<(string name, string id)> GetParametersDisplayNamesAndIds(string parametersFolderId)
+    public static List<(string DisplayName, string Id)> GetParametersDisplayNamesAndIds(string parametersFolderId)
     {
-        List<(string name, string id)>? parameters = null;
+        List<(string DisplayName, string Id)>? parameters = null;
         switch (parametersFolderId)
         {
             case "DeviceDateTimeFolder":
@@ -388,9 +388,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         return parameters;
     }
 
-    private static List<(string name, string id)> GetRs485ParametersDisplayNamesAndIds()
+    private static List<(string DisplayName, string Id)> GetRs485ParametersDisplayNamesAndIds()
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Адрес устройства", "DeviceAddress"),
             ("Скорость порта", "BaudRating"),
@@ -399,17 +399,17 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
     
-    private static List<(string name, string id)> GetDeviceDateTimeFolderDisplayNamesAndIds()
+    private static List<(string DisplayName, string Id)> GetDeviceDateTimeFolderDisplayNamesAndIds()
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Текущие дата и время устройства", "DeviceDateTime"),
         };
     }
     
-    private static List<(string name, string id)> GetDeviceInfoParametersDisplayNamesAndIds()
+    private static List<(string DisplayName, string Id)> GetDeviceInfoParametersDisplayNamesAndIds()
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("ID устройства", "DeviceId"),
             ("Версия ПО", "SoftwareVersion"),
@@ -422,9 +422,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
     
-    private static List<(string name, string id)> GetOtherSettingsParametersDisplayNamesAndIds()
+    private static List<(string DisplayName, string Id)> GetOtherSettingsParametersDisplayNamesAndIds()
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Статус режима поверки", "VerificationStatus"),
             ("Значение для функции управления", "ValueForControlFunction"),
@@ -432,9 +432,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
     
-    private static List<(string name, string id)> GetLoraSettingsDisplayNamesAndIds()
+    private static List<(string DisplayName, string Id)> GetLoraSettingsDisplayNamesAndIds()
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Частотный диапазон", "FrequencyRange"),
             ("Data rate", "DataRate"),
@@ -444,9 +444,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
 
-    private static List<(string name, string id)> GetChannelParametersDisplayNamesAndIds(int channelNumber)
+    private static List<(string DisplayName, string Id)> GetChannelParametersDisplayNamesAndIds(int channelNumber)
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Уникальный адрес преобразователя", "UniqueConverterAddress_" + channelNumber),
             ("Временная метка принятого сообщения", "ReceivedMessageTimestamp_" + channelNumber),
@@ -467,9 +467,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
     
-    private static List<(string name, string id)> GetAnalogOutputParametersDisplayNamesAndIds(int analogOutputNumber)
+    private static List<(string DisplayName, string Id)> GetAnalogOutputParametersDisplayNamesAndIds(int analogOutputNumber)
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Тип выхода", "OutputType_" + analogOutputNumber),
             ("Уровень выхода при ошибке", "ErrorOutputLevel_" + analogOutputNumber),
@@ -481,9 +481,9 @@ public class BaseStation_R1_D_1_27v_Configuration: IDeviceConfiguration
         };
     }
     
-    private static List<(string name, string id)> GetRelayParametersDisplayNamesAndIds(int relayNumber)
+    private static List<(string DisplayName, string Id)> GetRelayParametersDisplayNamesAndIds(int relayNumber)
     {
-        return new List<(string name, string id)>
+        return new List<(string DisplayName, string Id)>
         {
             ("Тип", "Type_" + relayNumber),
             ("Триггер", "Trigger_" + relayNumber),

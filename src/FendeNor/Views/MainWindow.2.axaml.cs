@@ -10,7 +10,7 @@ namespace FendeNor.Views;
 
   public partial class MainWindow : Window
   {
-    private NodeDataTemplateSelector CreateNodeDataTemplateSelector()
+    private NodeDataTemplateSelector CreateNodeViewDataTemplateSelector()
     {
         NodeDataTemplateSelector selector = new NodeDataTemplateSelector();
         selector.AvailableTemplates.Add("Default", new FuncDataTemplate(_ => true, (_, _) => new TextBlock
@@ -52,7 +52,7 @@ namespace FendeNor.Views;
         {
             Text = "Выберите один из элементов OPC UA сервера."
         }));
-        selector.AvailableTemplates.Add("NotNull", new FuncDataTemplate(_ => true, (_, _) => CreateParametersContent()));
+        selector.AvailableTemplates.Add("NotNull", new FuncDataTemplate(_ => true, (_, _) => BuildParametersView()));
         return selector;
     }
   }

@@ -14,16 +14,11 @@ namespace FendeNor.Views;
 
 public partial class MainWindow : Window
 {
-    public MainWindow()
-    {
-        InitializeComponent();
-    }
-
     private Control BuildParametersView()
     {
         Binding WindowBinding(string path) => new Binding("DataContext." + path) { Source = this };
 
-        Binding ServerRunningBinding() => new Binding("DataContext.ServerStatus")
+        Binding ServerRunningBinding() => new Binding("DataContext.RunningStatus")
         {
             Source = this,
             Converter = (IValueConverter?)this.FindResource("CheckServerRunningStatusConverter"),
@@ -40,10 +35,10 @@ public partial class MainWindow : Window
         {
             Width = 300,
             Margin = new Thickness(0, 0, 5, 0),
-            PlaceholderText = "Поиск по отображаемому имени...",
+            Watermark = "Поиск по отображаемому имени...",
             BorderBrush = new ImmutableSolidColorBrush(Colors.Gray)
         };
-        searchBox.Bind(TextBox.TextProperty, WindowBinding("SearchText"));
+        searchBox.Bind(TextBox.TextProperty, WindowBinding("SelectedNodeParametersSearchFilter"));
         searchPanel.Children.Add(searchBox);
 
         var searchButton = new Button
@@ -57,7 +52,7 @@ public partial class MainWindow : Window
             }
         };
         ToolTip.SetTip(searchButton, "Найти");
-        searchButton.Bind(Button.CommandProperty, WindowBinding("SearchCommand"));
+        searchButton.Bind(Button.CommandProperty, WindowBinding("SearchParametersCommand"));
         searchPanel.Children.Add(searchButton);
 
         var clearButton = new Button
@@ -70,7 +65,7 @@ public partial class MainWindow : Window
             }
         };
         ToolTip.SetTip(clearButton, "Очистить результаты поиска");
-        clearButton.Bind(Button.CommandProperty, WindowBinding("ClearSearchCommand"));
+        clearButton.Bind(Button.CommandProperty, WindowBinding("ClearSearchParametersResultCommand"));
         searchPanel.Children.Add(clearButton);
 
         var grid = new DataGrid
@@ -82,7 +77,7 @@ public partial class MainWindow : Window
             BorderBrush = new ImmutableSolidColorBrush(Colors.Gray)
         };
         DockPanel.SetDock(grid, Dock.Top);
-        grid.Bind(DataGrid.ItemsSourceProperty, WindowBinding("Parameters"));
+        grid.Bind(DataGrid.ItemsSourceProperty, WindowBinding("SelectedNodeParameters"));
 
         grid.Styles.Add(new Style(x => x.OfType<DataGridColumnHeader>())
         {
@@ -106,9 +101,9 @@ public partial class MainWindow : Window
             Converter = (IMultiValueConverter?)this.FindResource("GetColorBasedOnParameterNodeConverter"),
             Bindings =
             {
-                WindowBinding("ServerStatus"),
-                new Binding("Node"),
-                new Binding("Value")
+                WindowBinding("RunningStatus"),
+                new Binding("Status"),
+                new Binding("ValueObject")
             }
         };
         grid.RowTheme = new ControlTheme(typeof(DataGridRow))
@@ -133,7 +128,7 @@ public partial class MainWindow : Window
         {
             Header = "Полное имя",
             IsReadOnly = true,
-            Binding = new Binding("FullName"),
+            Binding = new Binding("BrowseName"),
             MinWidth = 250,
             Width = new DataGridLength(350)
         });
@@ -167,7 +162,7 @@ public partial class MainWindow : Window
             IsReadOnly = true,
             MinWidth = 150,
             MaxWidth = 400,
-            CellTemplate = new FuncDataTemplate<object>((_, _) => BuildValueCell())
+            CellTemplate = new FuncDataTemplate<object>((_, _) => BuildWriteItemTemplate())
         };
         valueColumn.Bind(DataGridColumn.IsVisibleProperty, ServerRunningBinding());
         grid.Columns.Add(valueColumn);
@@ -175,7 +170,7 @@ public partial class MainWindow : Window
         var statusColumn = new DataGridTextColumn
         {
             Header = "Статус",
-            Binding = new Binding("Node.Status"),
+            Binding = new Binding("Status"),
             IsReadOnly = true,
             MinWidth = 150
         };

@@ -15,19 +15,10 @@ using MsBox.Avalonia;
 using MsBox.Avalonia.Dto;
 using MsBox.Avalonia.Enums;
 using MsBox.Avalonia.Models;
-using OpcUaServerPoint;
-using OPCUaServerLib;
-using OPCUaServerLib.modbus;
-using PointOpcUaServer.Models;
-using PointOpcUaServer.Systems;
-using PointOpcUaServer.Updating;
 using FendeNor.Converters;
 using FendeNor.Models;
-using FendeNor.Systems;
 using System;
 using System.Linq;
-using OpcUaServerLib.koyo;
-using OPCUaServerLib.mewtocol;
 
 namespace FendeNor.Views
 {
@@ -46,10 +37,10 @@ namespace FendeNor.Views
             Resources["GetColorBasedOnRunningStatusConverter"] = new GetColorBasedOnRunningStatusConverter();
             Resources["NodeToIconConverter"] = new NodeToIconConverter();
             Resources["NodeToPathIconConverter"] = new NodeToPathIconConverter();
-            Resources["NodeDataTemplateSelector"] = new NodeDataTemplateSelector();
-            Resources["NodeViewDataTemplateSelector"] = new NodeViewDataTemplateSelector();
-            Resources["ServerAddressContentDataTemplateSelector"] = new ServerAddressContentDataTemplateSelector();
-            Resources["ParametersContentDataTemplateSelector"] = new ParametersContentDataTemplateSelector();
+            Resources["NodeDataTemplateSelector"] = CreateNodeDataTemplateSelector();
+            Resources["NodeViewDataTemplateSelector"] = CreateNodeViewDataTemplateSelector();
+            Resources["ServerAddressContentDataTemplateSelector"] = CreateServerAddressContentDataTemplateSelector();
+            Resources["ParametersContentDataTemplateSelector"] = CreateParametersContentDataTemplateSelector();
 
             this.Bind(TitleProperty, new Binding("Title"));
             Width = 1024;
@@ -59,9 +50,9 @@ namespace FendeNor.Views
             MinWidth = 620;
             Name = "window";
 
-            KeyBindings.Add(CreateKeyBinding("Ctrl+N", "NewCommand"));
-            KeyBindings.Add(CreateKeyBinding("Ctrl+O", "OpenCommand"));
-            KeyBindings.Add(CreateKeyBinding("Ctrl+S", "SaveCommand"));
+            KeyBindings.Add(CreateKeyBinding("Ctrl+N", "CreateNewConfigurationCommand"));
+            KeyBindings.Add(CreateKeyBinding("Ctrl+O", "OpenConfigurationCommand"));
+            KeyBindings.Add(CreateKeyBinding("Ctrl+S", "SaveConfigurationCommand"));
 
             var rootPanel = new DockPanel();
             rootPanel.Children.Add(CreateMenu());
@@ -79,10 +70,10 @@ namespace FendeNor.Views
 
         private IDataTemplate GetTemplate(string key) => (IDataTemplate)Resources[key];
 
-        private static KeyBinding CreateKeyBinding(string gesture, string commandPath)
+        private KeyBinding CreateKeyBinding(string gesture, string commandPath)
         {
             var keyBinding = new KeyBinding { Gesture = KeyGesture.Parse(gesture) };
-            keyBinding.Bind(KeyBinding.CommandProperty, new Binding(commandPath));
+            keyBinding.Bind(KeyBinding.CommandProperty, new Binding("DataContext." + commandPath) { Source = this });
             return keyBinding;
         }
 
@@ -99,7 +90,7 @@ namespace FendeNor.Views
 
         private Binding CreateRunningStatusBinding(string converterKey, object parameter = null)
         {
-            return new Binding("ServerRunningStatus")
+            return new Binding("RunningStatus")
             {
                 Converter = GetConverter(converterKey),
                 ConverterParameter = parameter
@@ -113,7 +104,7 @@ namespace FendeNor.Views
                 Converter = BoolConverters.Or,
                 Bindings =
                 {
-                    new Binding("IsConfigurationChanged"),
+                    new Binding("ConfigurationChanged"),
                     new Binding("IsNewConfiguration")
                 }
             };
@@ -126,19 +117,19 @@ namespace FendeNor.Views
 
             var fileMenu = new MenuItem { Header = "Файл" };
 
-            var newItem = CreateMenuItem("Новый", "NewCommand", "Ctrl+N");
+            var newItem = CreateMenuItem("Новый", "CreateNewConfigurationCommand", "Ctrl+N");
             newItem.Bind(IsEnabledProperty, CreateRunningStatusBinding("CheckServerRunningStatusConverter", ServerRunningStatus.NotRunning));
             fileMenu.Items.Add(newItem);
 
-            var openItem = CreateMenuItem("Открыть", "OpenCommand", "Ctrl+O");
+            var openItem = CreateMenuItem("Открыть", "OpenConfigurationCommand", "Ctrl+O");
             openItem.Bind(IsEnabledProperty, CreateRunningStatusBinding("CheckServerRunningStatusConverter", ServerRunningStatus.NotRunning));
             fileMenu.Items.Add(openItem);
 
-            var saveItem = CreateMenuItem("Сохранить", "SaveCommand", "Ctrl+S");
+            var saveItem = CreateMenuItem("Сохранить", "SaveConfigurationCommand", "Ctrl+S");
             saveItem.Bind(IsEnabledProperty, CreateCanSaveBinding());
             fileMenu.Items.Add(saveItem);
 
-            var saveAsItem = CreateMenuItem("Сохранить как...", "SaveAsCommand");
+            var saveAsItem = CreateMenuItem("Сохранить как...", "SaveConfigurationAsCommand");
             saveAsItem.Bind(IsEnabledProperty, CreateCanSaveBinding());
             fileMenu.Items.Add(saveAsItem);
 
@@ -158,8 +149,8 @@ namespace FendeNor.Views
             menu.Items.Add(serverMenu);
 
             var helpMenu = new MenuItem { Header = "Помощь" };
-            helpMenu.Items.Add(CreateMenuItem("Проверить обновления", "CheckUpdatesCommand"));
-            helpMenu.Items.Add(CreateMenuItem("О программе", "AboutCommand"));
+            helpMenu.Items.Add(CreateMenuItem("Проверить обновления", "CheckForUpdatesCommand"));
+            helpMenu.Items.Add(CreateMenuItem("О программе", "ShowAboutFormCommand"));
             menu.Items.Add(helpMenu);
 
             return menu;
@@ -215,7 +206,7 @@ namespace FendeNor.Views
                 HorizontalAlignment = HorizontalAlignment.Left,
                 VerticalAlignment = VerticalAlignment.Center
             };
-            serverAddress.Bind(ContentControl.ContentProperty, new Binding("ServerRunningStatus"));
+            serverAddress.Bind(ContentControl.ContentProperty, new Binding("RunningStatus"));
             statusPanel.Children.Add(serverAddress);
 
             return statusPanel;
@@ -265,7 +256,7 @@ namespace FendeNor.Views
                 IsReadOnly = true,
                 Margin = new Thickness(0, 1, 0, 0)
             };
-            configPath.Bind(TextBox.TextProperty, new Binding("Configuration.FilePath"));
+            configPath.Bind(TextBox.TextProperty, new Binding("NodesConfigurationSettings.NodesConfigurationPath"));
             DockPanel.SetDock(configPath, Dock.Left);
             configPanel.Children.Add(configPath);
 
@@ -313,8 +304,7 @@ namespace FendeNor.Views
 
         private TemplateResult<Control> BuildNodeItem()
         {
-            var nodeItem = new ContentControl { ContentTemplate = GetTemplate("NodeDataTemplateSelector") };
-            nodeItem.Bind(ContentControl.ContentProperty, new Binding());
+            var nodeItem = BuildNodeHeaderTemplate();
             return new TemplateResult<Control>(nodeItem, new NameScope());
         }
 

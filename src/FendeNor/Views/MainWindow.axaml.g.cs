@@ -16,46 +16,44 @@ namespace FendeNor.Views {
     /// </summary>
     public partial class MainWindow : Avalonia.Controls.Window
     {
-        private partial class XamlClosure_3
-        {
-            public static object Build_15(System.IServiceProvider e)
+            private Button BuildDeviceNodeView()
             {
-                IValueConverter FindConverter(string key) => new StaticResourceExtension(key).ProvideValue(e) as IValueConverter;
+                IValueConverter FindConverter(string key) => this.FindResource(key) as IValueConverter;
 
                 var flyout = new MenuFlyout();
                 flyout.Items.Add(CreateEditMenuItem("Добавить параметр", "AddParameterCommand", FindConverter));
-                flyout.Items.Add(CreateEditMenuItem("Добавить группу параметров", "AddParameterGroupCommand", FindConverter));
-                flyout.Items.Add(CreateEditMenuItem("Добавить пользовательскую группу параметров", "AddCustomParameterGroupCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Добавить группу параметров", "AddParametersFolderCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Добавить пользовательскую группу параметров", "AddUserParametersFolderCommand", FindConverter));
                 flyout.Items.Add(CreateEditMenuItem("Добавить конфигурацию", "AddConfigurationCommand", FindConverter));
-                flyout.Items.Add(CreateEditMenuItem("Редактировать", "EditCommand", FindConverter));
-                flyout.Items.Add(CreateEditMenuItem("Удалить", "DeleteCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Редактировать", "EditNodeCommand", FindConverter));
+                flyout.Items.Add(CreateEditMenuItem("Удалить", "RemoveChildCommand", FindConverter));
 
                 var separator = new Separator();
                 separator.Bind(Visual.IsVisibleProperty, CreateSiblingCountBinding(FindConverter));
                 flyout.Items.Add(separator);
 
-                flyout.Items.Add(CreateMoveMenuItem("Переместить вверх", "MoveUpCommand", true, FindConverter));
-                flyout.Items.Add(CreateMoveMenuItem("Переместить вниз", "MoveDownCommand", false, FindConverter));
+                flyout.Items.Add(CreateMoveMenuItem("Переместить вверх", "MoveUpNodeCommand", true, FindConverter));
+                flyout.Items.Add(CreateMoveMenuItem("Переместить вниз", "MoveDownNodeCommand", false, FindConverter));
 
                 var button = new Button();
                 button.Flyout = flyout;
 
                 var icon = new PathIcon();
                 button.Content = icon;
-                icon.Data = new StaticResourceExtension("Icon_dots").ProvideValue(e) as Geometry;
+                icon.Data = this.FindResource("Icon_dots") as Geometry;
                 icon.Width = 10;
                 icon.Height = 10;
 
                 return button;
             }
 
-            private static MenuItem CreateEditMenuItem(string header, string commandName, Func<string, IValueConverter> findConverter)
+            private MenuItem CreateEditMenuItem(string header, string commandName, Func<string, IValueConverter> findConverter)
             {
                 var item = new MenuItem { Header = header };
                 item.Bind(MenuItem.CommandProperty, CreateWindowBinding(commandName));
                 item.Bind(MenuItem.CommandParameterProperty, new Binding());
 
-                var enabledBinding = CreateWindowBinding("ServerRunningStatus");
+                var enabledBinding = CreateWindowBinding("RunningStatus");
                 enabledBinding.Converter = findConverter("CheckServerRunningStatusConverter");
                 enabledBinding.ConverterParameter = ServerRunningStatus.NotRunning;
                 item.Bind(InputElement.IsEnabledProperty, enabledBinding);
@@ -63,7 +61,7 @@ namespace FendeNor.Views {
                 return item;
             }
 
-            private static MenuItem CreateMoveMenuItem(string header, string commandName, bool moveUp, Func<string, IValueConverter> findConverter)
+            private MenuItem CreateMoveMenuItem(string header, string commandName, bool moveUp, Func<string, IValueConverter> findConverter)
             {
                 var item = new MenuItem { Header = header };
                 item.Bind(MenuItem.CommandProperty, CreateWindowBinding(commandName));
@@ -78,11 +76,6 @@ namespace FendeNor.Views {
                 return item;
             }
 
-            private static Binding CreateWindowBinding(string viewModelProperty)
-            {
-                return new Binding("DataContext." + viewModelProperty) { ElementName = "window" };
-            }
-
             private static Binding CreateSiblingCountBinding(Func<string, IValueConverter> findConverter)
             {
                 return new Binding("Parent.Children.Count")
@@ -91,6 +84,5 @@ namespace FendeNor.Views {
                     ConverterParameter = "1"
                 };
             }
-        }
     }
 }

@@ -14,7 +14,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
     {
         public CommunicationChannelMakingViewModel(IWindowService windowService,
             RootFolderNode parent,
-            CommunicationChannelNode nodeToEdit)
+            CommunicationChannelNode nodeToEdit = null)
             : base(windowService, parent, nodeToEdit)
         {
             ScanComPorts();

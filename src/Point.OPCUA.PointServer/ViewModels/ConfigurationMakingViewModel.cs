@@ -10,7 +10,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
 
         public ConfigurationMakingViewModel(IWindowService windowService,
             DeviceNode parent,
-            ParametersFolderNode nodeToEdit)
+            ParametersFolderNode nodeToEdit = null)
             : base(windowService, parent, nodeToEdit)
         {
             _deviceType = parent.DeviceType;

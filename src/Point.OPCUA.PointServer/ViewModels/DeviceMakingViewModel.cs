@@ -38,7 +38,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
 
         public DeviceMakingViewModel(IWindowService windowService,
             CommunicationChannelNode parent,
-            DeviceNode nodeToEdit)
+            DeviceNode nodeToEdit = null)
             : base(windowService, parent, nodeToEdit)
         {
             if (nodeToEdit != null)
@@ -57,7 +57,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
 
         public DeviceMakingViewModel(IWindowService windowService,
             DevicesFolderNode parent,
-            DeviceNode nodeToEdit)
+            DeviceNode nodeToEdit = null)
             : base(windowService, parent, nodeToEdit)
         {
             if (nodeToEdit != null)

@@ -6,7 +6,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
     {
         public FolderMakingViewModel(IWindowService windowService,
             ServerNode parent,
-            ServerNode nodeToEdit)
+            ServerNode nodeToEdit = null)
             : base(windowService, parent, nodeToEdit)
         {
         }

@@ -8,20 +8,20 @@ namespace FendeNor.Views
 {
     public partial class MainWindow : Window
     {
-        private Button BuildNodeMenuButton()
+        private Button BuildParameterNodeView()
         {
             var button = new Button();
             var menuFlyout = new MenuFlyout();
 
             var editItem = new MenuItem { Header = "Редактировать" };
             menuFlyout.Items.Add(editItem);
-            editItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("DataContext.EditNodeCommand"));
+            editItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("EditNodeCommand"));
             editItem.Bind(MenuItem.CommandParameterProperty, new Binding());
             editItem.Bind(InputElement.IsEnabledProperty, CreateServerNotRunningBinding());
 
             var deleteItem = new MenuItem { Header = "Удалить" };
             menuFlyout.Items.Add(deleteItem);
-            deleteItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("DataContext.DeleteNodeCommand"));
+            deleteItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("RemoveChildCommand"));
             deleteItem.Bind(MenuItem.CommandParameterProperty, new Binding());
             deleteItem.Bind(InputElement.IsEnabledProperty, CreateServerNotRunningBinding());
 
@@ -31,14 +31,14 @@ namespace FendeNor.Views
 
             var moveUpItem = new MenuItem { Header = "Переместить вверх" };
             menuFlyout.Items.Add(moveUpItem);
-            moveUpItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("DataContext.MoveNodeUpCommand"));
+            moveUpItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("MoveUpNodeCommand"));
             moveUpItem.Bind(MenuItem.CommandParameterProperty, new Binding());
             moveUpItem.Bind(IsVisibleProperty, CreateHasSiblingsBinding());
             moveUpItem.Bind(InputElement.IsEnabledProperty, CreateCanMoveBinding(true));
 
             var moveDownItem = new MenuItem { Header = "Переместить вниз" };
             menuFlyout.Items.Add(moveDownItem);
-            moveDownItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("DataContext.MoveNodeDownCommand"));
+            moveDownItem.Bind(MenuItem.CommandProperty, CreateWindowBinding("MoveDownNodeCommand"));
             moveDownItem.Bind(MenuItem.CommandParameterProperty, new Binding());
             moveDownItem.Bind(IsVisibleProperty, CreateHasSiblingsBinding());
             moveDownItem.Bind(InputElement.IsEnabledProperty, CreateCanMoveBinding(false));
@@ -56,16 +56,11 @@ namespace FendeNor.Views
             return button;
         }
 
-        private static Binding CreateWindowBinding(string path)
-        {
-            return new Binding(path) { ElementName = "window" };
-        }
-
         private Binding CreateServerNotRunningBinding()
         {
-            return new Binding("DataContext.ServerRunningStatus")
+            return new Binding("DataContext.RunningStatus")
             {
-                ElementName = "window",
+                Source = this,
                 Converter = this.FindResource("CheckServerRunningStatusConverter") as IValueConverter,
                 ConverterParameter = ServerRunningStatus.NotRunning
             };

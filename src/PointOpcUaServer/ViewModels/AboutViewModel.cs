@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -13,6 +14,8 @@ public partial class AboutViewModel : ObservableObject
     {
         _windowService = windowService ?? throw new ArgumentNullException(nameof(windowService));
     }
+
+    public string? Version { get; } = Assembly.GetEntryAssembly()?.GetName().Version?.ToString();
 
     [RelayCommand]
     public async Task Close()

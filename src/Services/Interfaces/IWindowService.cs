@@ -7,7 +7,7 @@ namespace FendeNor;
 
 public interface IWindowService
 {
-  Task<string?> ShowMessageBoxAsync(string title, string text, Icon icon, ButtonDefinition[] buttonDefinitions);
+  Task<string?> ShowMessageBoxAsync(string title, string text, Icon icon, params ButtonDefinition[] buttonDefinitions);
 
   Task Close(Func<Task<bool>>? onClosing = null);
   Task<bool?> ShowDialog(CommunityToolkit.Mvvm.ComponentModel.ObservableObject dataContext, string title);

@@ -30,23 +30,23 @@ namespace FendeNor.Models
 
 		public override void CreateAddressSpace(IDictionary<NodeId, IList<IReference>> externalReferences)
 		{
-			_namespaceIndex = Server.NamespaceUris.GetIndexOrAppend("http://www.opcvendor.example/PointOpcUaTypesModel/");
+			_namespaceIndex = Server.NamespaceUris.GetIndexOrAppend(Namespaces.Nodes);
 
 			LoadPredefinedNodes(SystemContext, externalReferences);
 
-			uint predefinedNodesStartId = PredefinedNodes.Keys.Max(item => (uint)item.Identifier);
+			uint predefinedNodesStartId = PredefinedNodes.Keys.Max(item => (uint)item.Identifier) + 1;
 
 			SystemContext.NodeIdFactory = new NodeIdFactory(_namespaceIndex, predefinedNodesStartId);
 
 			RootFolderState rootFolderState = CreateNodeSet(_root);
 
-			if (!externalReferences.TryGetValue(ObjectIds.ObjectsFolder, out IList<IReference> references))
+			if (!externalReferences.TryGetValue(Opc.Ua.ObjectIds.ObjectsFolder, out IList<IReference> references))
 			{
-				externalReferences[ObjectIds.ObjectsFolder] = references = new List<IReference>();
+				externalReferences[Opc.Ua.ObjectIds.ObjectsFolder] = references = new List<IReference>();
 			}
 
 			references.Add(new NodeStateReference(ReferenceTypes.Organizes, false, rootFolderState));
-			rootFolderState.AddReference(ReferenceTypes.Organizes, true, ObjectIds.ObjectsFolder);
+			rootFolderState.AddReference(ReferenceTypes.Organizes, true, Opc.Ua.ObjectIds.ObjectsFolder);
 
 			AddPredefinedNode(SystemContext, rootFolderState);
 		}

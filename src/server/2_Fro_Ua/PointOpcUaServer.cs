@@ -18,7 +18,7 @@ namespace FendeNor.Models
 
 		protected override MasterNodeManager CreateMasterNodeManager(IServerInternal server, ApplicationConfiguration configuration)
 		{
-			NodeManager = new PointNodeManager(ServerInternal, _root, _modbusService, Globals.PointUaNamespace);
+			NodeManager = new PointNodeManager(ServerInternal, _root, _modbusService, Point.Namespaces.Nodes);
 
 			return new MasterNodeManager(server, configuration, null, NodeManager);
 		}

@@ -9,21 +9,6 @@ using Opc.Ua;
 
 namespace Point
 {
-    #region VerificationStatus Enumeration
-    #if (!OPCUA_EXCLUDE_VerificationStatus)
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Opc.Ua.ModelCompiler", "1.0.0.0")]
-    [DataContract(Namespace = "http://www.vendor.example/OpcUaTypesModel/Types.xsd")]
-    public enum VerificationStatus
-    {
-        [EnumMember(Value = "NonActive_0")]
-        NonActive = 0,
-
-        [EnumMember(Value = "Active_1")]
-        Active = 1,
-    }
-    #endif
-    #endregion
-
     #region SendReceivingDataAcknowledgment Enumeration
     #if (!OPCUA_EXCLUDE_SendReceivingDataAcknowledgment)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Opc.Ua.ModelCompiler", "1.0.0.0")]
@@ -35,24 +20,6 @@ namespace Point
 
         [EnumMember(Value = "Send_1")]
         Send = 1,
-    }
-    #endif
-    #endregion
-
-    #region RelayType Enumeration
-    #if (!OPCUA_EXCLUDE_RelayType)
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Opc.Ua.ModelCompiler", "1.0.0.0")]
-    [DataContract(Namespace = "http://www.vendor.example/OpcUaTypesModel/Types.xsd")]
-    public enum RelayType
-    {
-        [EnumMember(Value = "None_0")]
-        None = 0,
-
-        [EnumMember(Value = "NormallyClosed_1")]
-        NormallyClosed = 1,
-
-        [EnumMember(Value = "NormallyOpened_2")]
-        NormallyOpened = 2,
     }
     #endif
     #endregion
@@ -467,24 +434,6 @@ namespace Point
 
         [EnumMember(Value = "Special_253")]
         Special = 253,
-    }
-    #endif
-    #endregion
-
-    #region Rs485Parity Enumeration
-    #if (!OPCUA_EXCLUDE_Rs485Parity)
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Opc.Ua.ModelCompiler", "1.0.0.0")]
-    [DataContract(Namespace = "http://www.vendor.example/OpcUaTypesModel/Types.xsd")]
-    public enum Rs485Parity
-    {
-        [EnumMember(Value = "None_0")]
-        None = 0,
-
-        [EnumMember(Value = "Odd_1")]
-        Odd = 1,
-
-        [EnumMember(Value = "Even_2")]
-        Even = 2,
     }
     #endif
     #endregion

@@ -3,6 +3,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
+using Avalonia.Input;
 using Avalonia.Markup.Xaml;
 using FendeNor.Converters;
 using FendeNor.ViewModels;
@@ -16,8 +17,8 @@ namespace FendeNor.Views
     {
         public MainWindow()
         {
-            AddResources();
             InitializeComponent();
+            Closing += MainWindow_Closing;
 #if DEBUG
             this.AttachDevTools(new Avalonia.Diagnostics.DevToolsOptions()
             {
@@ -25,22 +26,6 @@ namespace FendeNor.Views
                 ShowAsChildWindow = false
             });
 #endif
-        }
-
-        private void AddResources()
-        {
-            Resources.Add("ServerRunningStatusToTextConverter", new ServerRunningStatusToTextConverter());
-            Resources.Add("GetNodesPathConverter", new GetNodesPathConverter());
-            Resources.Add("CheckServerRunningStatusConverter", new CheckServerRunningStatusConverter());
-            Resources.Add("IsValueGreaterThanConverter", new IsValueGreaterThanConverter());
-            Resources.Add("CanMoveNodeConverter", new CanMoveNodeConverter());
-            Resources.Add("GetParameterTypeConverter", new GetParameterTypeConverter());
-            Resources.Add("GetParameterRangeConverter", new GetParameterRangeConverter());
-            Resources.Add("GetColorBasedOnParameterNodeConverter", new GetColorBasedOnParameterNodeConverter());
-            Resources.Add("GetColorBasedOnRunningStatusConverter", new GetColorBasedOnRunningStatusConverter());
-            Resources.Add("NodeToIconConverter", new NodeToIconConverter());
-            Resources.Add("NodeToPathIconConverter", new NodeToPathIconConverter());
-            Resources.Add("NodeDataTemplateSelector", CreateNodeDataTemplateSelector());
         }
 
         private NodeDataTemplateSelector CreateNodeDataTemplateSelector()
@@ -60,7 +45,7 @@ namespace FendeNor.Views
             var addChannelItem = new MenuItem { Header = "Добавить канал связи" };
             addChannelItem.Bind(MenuItem.CommandProperty, new Binding("DataContext.AddCommunicationChannelCommand") { Source = this });
             addChannelItem.Bind(MenuItem.CommandParameterProperty, new Binding());
-            addChannelItem.Bind(InputElement.IsEnabledProperty, new Binding("DataContext.ServerStatus")
+            addChannelItem.Bind(InputElement.IsEnabledProperty, new Binding("DataContext.RunningStatus")
             {
                 Source = this,
                 Converter = (IValueConverter?)this.FindResource("CheckServerRunningStatusConverter"),

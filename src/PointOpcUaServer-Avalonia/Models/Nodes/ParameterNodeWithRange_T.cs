@@ -28,6 +28,17 @@ namespace FendeNor.Models.Nodes
             private set => ValueObject = value;
         }
 
+        internal ParameterNodeWithRange(ServerNode parent, DeviceType deviceType, string id, T min, T max, ushort addressStart, ushort addressCount, bool writeAvailable) : base(parent, deviceType, id, addressStart, addressCount, writeAvailable)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        private bool IsValueWithinRange(object value)
+        {
+            return value is T v && v >= Min && v <= Max;
+        }
+
         public override byte[] GetBytes()
         {
             if (_valueObject == null)

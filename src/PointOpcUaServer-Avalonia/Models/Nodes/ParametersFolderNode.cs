@@ -6,7 +6,7 @@ namespace FendeNor.Models.Nodes
 {
     public class ParametersFolderNode : FolderNode
     {
-        public ParametersFolderNode(ServerNode parent) : base(parent)
+        public ParametersFolderNode(ServerNode serverNode = null) : base(serverNode)
         {
         }
 

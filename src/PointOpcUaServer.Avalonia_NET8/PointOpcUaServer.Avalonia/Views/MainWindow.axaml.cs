@@ -31,7 +31,7 @@ namespace FendeNor.Views
             ToolTip.SetTip(writeButton, "Записать");
             writeButton.Bind(Button.CommandProperty, new Binding("DataContext.WriteValueCommand") { Source = this });
             writeButton.Bind(Button.CommandParameterProperty, new Binding());
-            writeButton.Bind(Visual.IsVisibleProperty, new Binding("CanWrite"));
+            writeButton.Bind(Visual.IsVisibleProperty, new Binding("WriteAvailable"));
             buttonHost.Children.Add(writeButton);
             dockPanel.Children.Add(buttonHost);
 
@@ -40,7 +40,7 @@ namespace FendeNor.Views
                 TextWrapping = TextWrapping.Wrap,
                 VerticalAlignment = VerticalAlignment.Center
             };
-            descriptionText.Bind(TextBlock.TextProperty, new Binding("Description"));
+            descriptionText.Bind(TextBlock.TextProperty, new Binding("ValueDisplayName"));
             dockPanel.Children.Add(descriptionText);
 
             return dockPanel;

@@ -2,14 +2,11 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
+using Avalonia.Input;
 using Avalonia.Markup.Xaml;
 using Avalonia.Media;
 using Avalonia.Platform;
 using CommunityToolkit.Mvvm.Input;
-using FendeNor.Models.DataServer.DataServerAccess;
-using FendeNor.Models.EntityTreeJsonDB;
-using FendeNor.Models.Static;
-using FendeNor.Models.Static.Dialogs;
 using FendeNor.ViewModels;
 using System;
 
@@ -18,17 +15,9 @@ namespace FendeNor.Views
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Создаёт экземпляр.
-        /// </summary>
-        public MainWindow()
-        {
-            AvaloniaXamlLoader.Load(this);
-        }
-
-        /// <summary>
         /// Создаёт кнопку с меню действий над узлом дерева.
         /// </summary>
-        private Button CreateNodeMenuButton()
+        private Button BuildCommunicationChannelNodeView()
         {
             IValueConverter? runningStatusConverter = this.FindResource("CheckServerRunningStatusConverter") as IValueConverter;
             IValueConverter? greaterThanConverter = this.FindResource("IsValueGreaterThanConverter") as IValueConverter;
@@ -37,16 +26,16 @@ namespace FendeNor.Views
             MenuFlyout menu = new MenuFlyout();
 
             menu.Items.Add(CreateStoppedServerMenuItem("Добавить устройство", "AddDeviceCommand", runningStatusConverter));
-            menu.Items.Add(CreateStoppedServerMenuItem("Добавить группу устройств", "AddDeviceGroupCommand", runningStatusConverter));
+            menu.Items.Add(CreateStoppedServerMenuItem("Добавить группу устройств", "AddDevicesFolderCommand", runningStatusConverter));
             menu.Items.Add(CreateStoppedServerMenuItem("Редактировать", "EditNodeCommand", runningStatusConverter));
-            menu.Items.Add(CreateStoppedServerMenuItem("Удалить", "DeleteNodeCommand", runningStatusConverter));
+            menu.Items.Add(CreateStoppedServerMenuItem("Удалить", "RemoveChildCommand", runningStatusConverter));
 
             menu.Items.Add(new Separator()
             {
                 [!Visual.IsVisibleProperty] = CreateSiblingCountBinding(greaterThanConverter)
             });
 
-            MenuItem moveUpItem = CreateNodeMenuItem("Переместить вверх", "MoveNodeUpCommand");
+            MenuItem moveUpItem = CreateNodeMenuItem("Переместить вверх", "MoveUpNodeCommand");
             moveUpItem[!Visual.IsVisibleProperty] = CreateSiblingCountBinding(greaterThanConverter);
             moveUpItem[!InputElement.IsEnabledProperty] = new Binding()
             {
@@ -55,7 +44,7 @@ namespace FendeNor.Views
             };
             menu.Items.Add(moveUpItem);
 
-            MenuItem moveDownItem = CreateNodeMenuItem("Переместить вниз", "MoveNodeDownCommand");
+            MenuItem moveDownItem = CreateNodeMenuItem("Переместить вниз", "MoveDownNodeCommand");
             moveDownItem[!Visual.IsVisibleProperty] = CreateSiblingCountBinding(greaterThanConverter);
             moveDownItem[!InputElement.IsEnabledProperty] = new Binding()
             {
@@ -100,7 +89,7 @@ namespace FendeNor.Views
         private MenuItem CreateStoppedServerMenuItem(string header, string commandName, IValueConverter? runningStatusConverter)
         {
             MenuItem menuItem = CreateNodeMenuItem(header, commandName);
-            menuItem[!InputElement.IsEnabledProperty] = new Binding("DataContext.ServerRunningStatus")
+            menuItem[!InputElement.IsEnabledProperty] = new Binding("DataContext.RunningStatus")
             {
                 Source = this,
                 Converter = runningStatusConverter,
@@ -115,7 +104,7 @@ namespace FendeNor.Views
         /// <param name="greaterThanConverter">Конвертер сравнения значения.</param>
         private static Binding CreateSiblingCountBinding(IValueConverter? greaterThanConverter)
         {
-            return new Binding("ParentNode.SubNodes.Count")
+            return new Binding("Parent.Children.Count")
             {
                 Converter = greaterThanConverter,
                 ConverterParameter = "1"

@@ -91,10 +91,10 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
                 SetProperty(ref _selectedParameter, value);
             }
         }
-        public ParameterMakingViewModel(IWindowService windowService, DeviceNode parent, ParameterNode nodeToEdit) : base(windowService, parent, nodeToEdit)
+        public ParameterMakingViewModel(IWindowService windowService, DeviceNode parent, ParameterNode nodeToEdit = null) : base(windowService, parent, nodeToEdit)
         {
         }
-        public ParameterMakingViewModel(IWindowService windowService, ParametersFolderNode parent, ParameterNode nodeToEdit) : base(windowService, parent, nodeToEdit)
+        public ParameterMakingViewModel(IWindowService windowService, ParametersFolderNode parent, ParameterNode nodeToEdit = null) : base(windowService, parent, nodeToEdit)
         {
         }
         protected override void AssignProperties(ServerNode nodeToEdit)

@@ -12,20 +12,20 @@ namespace FendeNor.Views;
 
 public partial class MainWindow : Window
 {
-    private Button BuildNodeMenuButton()
+    private Button BuildParametersFolderNodeView()
     {
         var menu = new MenuFlyout();
 
         menu.Items.Add(CreateServerMenuItem("Добавить параметр", "AddParameterCommand"));
-        menu.Items.Add(CreateServerMenuItem("Редактировать", "EditParameterCommand"));
-        menu.Items.Add(CreateServerMenuItem("Удалить", "DeleteParameterCommand"));
+        menu.Items.Add(CreateServerMenuItem("Редактировать", "EditNodeCommand"));
+        menu.Items.Add(CreateServerMenuItem("Удалить", "RemoveChildCommand"));
 
         var separator = new Separator();
         separator.Bind(Visual.IsVisibleProperty, CreateSiblingCountBinding());
         menu.Items.Add(separator);
 
-        menu.Items.Add(CreateMoveMenuItem("Переместить вверх", "MoveUpCommand", true));
-        menu.Items.Add(CreateMoveMenuItem("Переместить вниз", "MoveDownCommand", false));
+        menu.Items.Add(CreateMoveMenuItem("Переместить вверх", "MoveUpNodeCommand", true));
+        menu.Items.Add(CreateMoveMenuItem("Переместить вниз", "MoveDownNodeCommand", false));
 
         return new Button
         {
@@ -45,7 +45,7 @@ public partial class MainWindow : Window
         item.Bind(MenuItem.CommandProperty, CreateWindowBinding(commandName));
         item.Bind(MenuItem.CommandParameterProperty, new Binding());
 
-        var enabledBinding = CreateWindowBinding("ServerStatus");
+        var enabledBinding = CreateWindowBinding("RunningStatus");
         enabledBinding.Converter = FindConverter("CheckServerRunningStatusConverter");
         enabledBinding.ConverterParameter = ServerRunningStatus.NotRunning;
         item.Bind(InputElement.IsEnabledProperty, enabledBinding);
