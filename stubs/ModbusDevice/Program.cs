@@ -1,6 +1,7 @@
 // Stand-in for a device on the RS-485 line: a Modbus RTU slave on a serial port (the far end of a socat pty
-// pair). It holds the registers given on its command line in memory and answers 0x03 (read holding registers)
-// and 0x06 (write single register); an address it does not hold gets exception 02, another function 01.
+// pair). It holds registers 0..999 (and up to the highest one named) in memory, starting at 0 or at the value
+// given on its command line, and answers 0x03 (read holding registers) and 0x06 (write single register); an
+// address it does not hold gets exception 02, another function 01.
 // Usage: ModbusDevice <port> <slave id> [register=value ...]
 using System.IO.Ports;
 
@@ -11,12 +12,14 @@ if (args.Length < 2)
 }
 
 byte slaveId = byte.Parse(args[1]);
-Dictionary<ushort, ushort> registers = args.Skip(2).Select(item => item.Split('='))
+Dictionary<ushort, ushort> values = args.Skip(2).Select(item => item.Split('='))
     .ToDictionary(pair => ushort.Parse(pair[0]), pair => (ushort)short.Parse(pair[1]));
+Dictionary<ushort, ushort> registers = Enumerable.Range(0, Math.Max(1000, values.Keys.DefaultIfEmpty().Max() + 1))
+    .ToDictionary(item => (ushort)item, item => values.GetValueOrDefault((ushort)item));
 
 using SerialPort port = new(args[0]) { ReadTimeout = SerialPort.InfiniteTimeout };
 port.Open();
-Console.WriteLine($"Slave {slaveId} on {args[0]}, {registers.Count} registers.");
+Console.WriteLine($"Slave {slaveId} on {args[0]}, registers 0..{registers.Count - 1}.");
 
 while (true)
 {
