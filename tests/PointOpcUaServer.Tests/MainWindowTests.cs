@@ -15,9 +15,15 @@ namespace PointOpcUaServer.Tests;
 public class MainWindowTests
 {
     /// <summary>Joins the window and its view model the way the program does at start.</summary>
-    public static MainWindow StartProgram()
+    public static MainWindow StartProgram(RootFolderNode configuration = null)
     {
         File.Delete("NodesConfigurationFilePath.json");
+        if (configuration != null)
+        {
+            // Saving remembers the file as the one to open at start.
+            new FendeNor.Models.NodesConfigurationSettings().SaveConfiguration(configuration, Path.GetFullPath("configuration.json"));
+        }
+
         // The headless session gives the application no lifetime; the program runs with a desktop one.
         var lifetime = new ClassicDesktopStyleApplicationLifetime();
         Application app = Application.Current;
