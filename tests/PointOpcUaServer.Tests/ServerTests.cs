@@ -4,25 +4,12 @@ using FendeNor.Models;
 using FendeNor.Models.Nodes;
 using FendeNor.ViewModels;
 using Opc.Ua;
-using Opc.Ua.Server;
 using Point;
 
 namespace PointOpcUaServer.Tests;
 
 public class ServerTests
 {
-    private sealed class ServerData : IServerInternal
-    {
-        public NamespaceTable NamespaceUris { get; } = new();
-    }
-
-    private static PointNodeManager CreateAddressSpace(RootFolderNode root, ModbusService modbusService)
-    {
-        PointNodeManager nodeManager = new(new ServerData(), root, modbusService, Namespaces.Nodes);
-        nodeManager.CreateAddressSpace(new Dictionary<NodeId, IList<IReference>>());
-        return nodeManager;
-    }
-
     [Avalonia.Headless.XUnit.AvaloniaFact]
     public async Task StartAndStop_MirrorTheTreeAndClearIt()
     {
@@ -93,7 +80,7 @@ public class ServerTests
         RootFolderNode root = Trees.PiChannel(line.ProgramPort, "DeviceAddress", "Parity");
         ModbusService modbusService = new();
         Assert.True(modbusService.TryOpenConnections([.. root.Children.Cast<CommunicationChannelNode>()], out _));
-        PointNodeManager nodeManager = CreateAddressSpace(root, modbusService);
+        PointNodeManager nodeManager = Trees.CreateAddressSpace(root, modbusService);
         List<ParameterNode> parameters = root.FindChildren<ParameterNode>(true);
         ParameterVariableState address = nodeManager.FindOpcUaParameter(parameters[0]);
         ParameterVariableState parity = nodeManager.FindOpcUaParameter(parameters[1]);
@@ -115,7 +102,7 @@ public class ServerTests
     public void EnumValues_AreNamedFromTheModelDataTypes()
     {
         RootFolderNode root = Trees.PiChannel("/dev/null", "Parity");
-        PointNodeManager nodeManager = CreateAddressSpace(root, new ModbusService());
+        PointNodeManager nodeManager = Trees.CreateAddressSpace(root, new ModbusService());
 
         Assert.Equal("Odd", nodeManager.GetEnumValueDisplayName(typeof(Rs485Parity), (ulong)Rs485Parity.Odd));
         Assert.Equal("Pi001M", nodeManager.GetEnumValueDisplayName(typeof(DeviceType), (ulong)DeviceType.Pi001M));

@@ -112,8 +112,24 @@ public static class Ui
 /// <summary>Configurations built with the program's own node classes and device configurations.</summary>
 public static class Trees
 {
+    private sealed class ServerData : Opc.Ua.Server.IServerInternal
+    {
+        public Opc.Ua.NamespaceTable NamespaceUris { get; } = new();
+    }
+
+    /// <summary>The address space that the server's node manager builds for the tree.</summary>
+    public static FendeNor.Models.PointNodeManager CreateAddressSpace(FendeNor.Models.Nodes.RootFolderNode root, FendeNor.ModbusService modbusService)
+    {
+        FendeNor.Models.PointNodeManager nodeManager = new(new ServerData(), root, modbusService, Point.Namespaces.Nodes);
+        nodeManager.CreateAddressSpace(new Dictionary<Opc.Ua.NodeId, IList<Opc.Ua.IReference>>());
+        return nodeManager;
+    }
+
     /// <summary>root → channel on <paramref name="port"/> → PI-001M (slave 1) → the named parameters.</summary>
     public static FendeNor.Models.Nodes.RootFolderNode PiChannel(string port, params string[] parameterIds)
+        => Channel(port, Point.DeviceType.Pi001M, parameterIds);
+
+    public static FendeNor.Models.Nodes.RootFolderNode Channel(string port, Point.DeviceType deviceType, params string[] parameterIds)
     {
         var root = new FendeNor.Models.Nodes.RootFolderNode();
         var channel = new FendeNor.Models.Nodes.CommunicationChannelNode(null)
@@ -124,7 +140,7 @@ public static class Trees
             ReadTimeoutInMs = 300,
             WriteTimeoutInMs = 300,
         };
-        var device = new FendeNor.Models.Nodes.DeviceNode(null, Point.DeviceType.Pi001M)
+        var device = new FendeNor.Models.Nodes.DeviceNode(null, deviceType)
         {
             SymbolicName = "Pi",
             DisplayName = "ПИ-001М",
@@ -137,7 +153,7 @@ public static class Trees
 
         foreach (string id in parameterIds)
         {
-            var parameter = FendeNor.Configurations.Pi001M_Configuration.GetParameterFromId(id);
+            var parameter = device.GetParameter(id);
             parameter.PollingTimeInSeconds = 5;
             device.Children.Add(parameter);
         }
