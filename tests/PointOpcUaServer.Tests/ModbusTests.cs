@@ -107,4 +107,31 @@ public class ModbusTests
         Assert.Equal(new byte[] { 0xFF, 0x38 }, Shared.ObjectToBytes((short)-200));
         Assert.Equal(new byte[] { 0x00, 0x01, 0x00, 0x02 }, Shared.ObjectToBytes(0x00010002));
     }
+
+    [Avalonia.Headless.XUnit.AvaloniaFact]
+    public void WriteDialogs_CheckTheNumberAndListTheEnumNames()
+    {
+        var window = MainWindowTests.StartProgram();
+        RootFolderNode root = Trees.PiChannel("/dev/null", "DeviceAddress", "Parity");
+        ModbusService modbusService = new();
+        PointNodeManager nodeManager = Trees.CreateAddressSpace(root, modbusService);
+        List<ParameterNode> parameters = root.FindChildren<ParameterNode>(true);
+        WindowService windowService = new(window);
+
+        var number = new FendeNor.ViewModels.WriteValueViewModels.WriteNumberValueViewModel(windowService, modbusService, nodeManager, parameters[0]);
+        Assert.Equal("0", number.NumberValueInput);
+        foreach (var (input, message) in new[] { ("адрес", "Значение должно быть типом 'Byte'."),
+            ("300", "Значение должно быть типом 'Byte'."), ("250", "Значение должно быть в диапазоне 1..247.") })
+        {
+            number.NumberValueInput = input;
+            Assert.Equal(message, Assert.Single(number.GetErrors(nameof(number.NumberValueInput))).ErrorMessage);
+        }
+        number.NumberValueInput = "17";
+        Assert.False(number.HasErrors);
+
+        parameters[1].UpdateValue(new byte[] { 2, 0 });
+        var enumeration = new FendeNor.ViewModels.WriteValueViewModels.WriteEnumValueViewModel(windowService, modbusService, nodeManager, parameters[1]);
+        Assert.Equal(["None", "Even", "Odd", "Mark", "Space"], enumeration.EnumValues.Select(item => item.Name));
+        Assert.Equal(Rs485Parity.Odd, enumeration.SelectedEnumValue.ObjectValue);
+    }
 }

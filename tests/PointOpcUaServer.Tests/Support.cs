@@ -161,3 +161,32 @@ public static class Trees
         return root;
     }
 }
+
+/// <summary>The tree's action menus, used the way a user clicks them.</summary>
+public static class TreeMenus
+{
+    /// <summary>Opens the action menu of the node's tree item and returns its items.</summary>
+    public static List<MenuItem> Open(Window window, FendeNor.Models.Nodes.ServerNode node)
+    {
+        for (var parent = node; parent != null; parent = parent.Parent)
+        {
+            parent.IsExpanded = true;
+        }
+        Dispatcher.UIThread.RunJobs();
+        window.UpdateLayout();
+
+        Button button = window.GetVisualDescendants().OfType<Button>()
+            .Single(item => item is not Avalonia.Controls.Primitives.ToggleButton && item.Flyout != null && item.DataContext == node);
+        button.Flyout.ShowAt(button);
+        Dispatcher.UIThread.RunJobs();
+        return [.. ((MenuFlyout)button.Flyout).Items.OfType<MenuItem>()];
+    }
+
+    /// <summary>Clicks the named item of the node's action menu.</summary>
+    public static void Click(Window window, FendeNor.Models.Nodes.ServerNode node, string header)
+    {
+        MenuItem item = Open(window, node).Single(menuItem => (string)menuItem.Header == header);
+        Assert.True(item.IsEffectivelyEnabled, header);
+        item.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
+    }
+}

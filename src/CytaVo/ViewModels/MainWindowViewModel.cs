@@ -556,7 +556,7 @@ namespace FendeNor.ViewModels
         [RelayCommand]
         public async Task Exit()
         {
-            await _windowService.Close((new Func<Task<bool>>(DoBeforeExit)));
+            await _windowService.Close();
         }
         public async Task<bool> DoBeforeExit()
         {
