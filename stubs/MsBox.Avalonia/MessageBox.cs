@@ -91,9 +91,9 @@ namespace MsBox.Avalonia
 
             private static string IconMark(Icon icon) => icon switch
             {
-                Icon.Info => "ℹ",
-                Icon.Error => "⛔",
-                _ => "?",
+                Icon.Info => "(i)",
+                Icon.Error => "(!)",
+                _ => "(?)",
             };
         }
     }
