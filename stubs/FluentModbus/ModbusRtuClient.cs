@@ -85,7 +85,7 @@ namespace FluentModbus
             }
 
             byte[] request = [unitIdentifier, functionCode, .. payload, 0, 0];
-            ushort crc = Crc16(request.AsSpan(0, request.Length - 2));
+            ushort crc = ModbusCrc.Compute(request.AsSpan(0, request.Length - 2));
             request[^2] = (byte)crc;
             request[^1] = (byte)(crc >> 8);
 
@@ -96,7 +96,7 @@ namespace FluentModbus
             int rest = (head[1] & 0x80) != 0 ? 2 : bytesAfterThird(head[2]) + 1;
             byte[] response = [.. head, .. ReadExactly(rest)];
 
-            if (Crc16(response.AsSpan(0, response.Length - 2)) != (ushort)(response[^2] | response[^1] << 8))
+            if (ModbusCrc.Compute(response.AsSpan(0, response.Length - 2)) != (ushort)(response[^2] | response[^1] << 8))
             {
                 throw new ModbusException(0, "The response has a wrong CRC.");
             }
@@ -125,22 +125,6 @@ namespace FluentModbus
             }
 
             return buffer;
-        }
-
-        private static ushort Crc16(ReadOnlySpan<byte> bytes)
-        {
-            ushort crc = 0xFFFF;
-
-            foreach (byte b in bytes)
-            {
-                crc ^= b;
-                for (int i = 0; i < 8; i++)
-                {
-                    crc = (crc & 1) != 0 ? (ushort)(crc >> 1 ^ 0xA001) : (ushort)(crc >> 1);
-                }
-            }
-
-            return crc;
         }
     }
 }

@@ -4,6 +4,7 @@
 // address it does not hold gets exception 02, another function 01.
 // Usage: ModbusDevice <port> <slave id> [register=value ...]
 using System.IO.Ports;
+using FluentModbus;
 
 if (args.Length < 2)
 {
@@ -24,7 +25,7 @@ Console.WriteLine($"Slave {slaveId} on {args[0]}, registers 0..{registers.Count 
 while (true)
 {
     byte[] request = ReadExactly(port, 8);
-    if (Crc16(request.AsSpan(0, 6)) != (ushort)(request[6] | request[7] << 8))
+    if (ModbusCrc.Compute(request.AsSpan(0, 6)) != (ushort)(request[6] | request[7] << 8))
     {
         port.DiscardInBuffer();
         continue;
@@ -59,7 +60,7 @@ while (true)
             break;
     }
 
-    ushort crc = Crc16(response);
+    ushort crc = ModbusCrc.Compute(response);
     byte[] frame = [.. response, (byte)crc, (byte)(crc >> 8)];
     port.Write(frame, 0, frame.Length);
 }
@@ -72,18 +73,4 @@ static byte[] ReadExactly(SerialPort port, int count)
         offset += port.Read(buffer, offset, count - offset);
     }
     return buffer;
-}
-
-static ushort Crc16(ReadOnlySpan<byte> bytes)
-{
-    ushort crc = 0xFFFF;
-    foreach (byte b in bytes)
-    {
-        crc ^= b;
-        for (int i = 0; i < 8; i++)
-        {
-            crc = (crc & 1) != 0 ? (ushort)(crc >> 1 ^ 0xA001) : (ushort)(crc >> 1);
-        }
-    }
-    return crc;
 }
