@@ -36,6 +36,7 @@ public class ServerTests
         Assert.Equal(line.ProgramPort, channel.ComPort.Value);
         Assert.IsType<RootFolderState>(channel.Parent);
         Assert.Contains(state, viewModel.NodeManager.PredefinedNodes.Values);
+        await Ui.Until(() => !TreeMenus.Open(window, viewModel.Nodes[0]).Single().IsEffectivelyEnabled);
 
         viewModel.StopServerCommand.Execute(null);
         await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.NotRunning);
