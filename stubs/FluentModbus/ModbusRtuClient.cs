@@ -13,10 +13,7 @@ namespace FluentModbus
         BigEndian,
     }
 
-    public class ModbusException(byte exceptionCode, string message) : Exception(message)
-    {
-        public byte ExceptionCode { get; } = exceptionCode;
-    }
+    public class ModbusException(string message) : Exception(message);
 
     public class ModbusRtuClient
     {
@@ -27,12 +24,10 @@ namespace FluentModbus
         public StopBits StopBits { get; set; } = StopBits.One;
         public int ReadTimeout { get; set; } = 1000;
         public int WriteTimeout { get; set; } = 1000;
-        public ModbusEndianness Endianness { get; private set; }
         public bool IsConnected => _serialPort?.IsOpen == true;
 
         public void Connect(string port, ModbusEndianness endianness)
         {
-            Endianness = endianness;
             _serialPort = new SerialPort(port, BaudRate, Parity, 8, StopBits)
             {
                 ReadTimeout = ReadTimeout,
@@ -98,17 +93,17 @@ namespace FluentModbus
 
             if (ModbusCrc.Compute(response.AsSpan(0, response.Length - 2)) != (ushort)(response[^2] | response[^1] << 8))
             {
-                throw new ModbusException(0, "The response has a wrong CRC.");
+                throw new ModbusException("The response has a wrong CRC.");
             }
 
             if (head[0] != unitIdentifier || (head[1] & 0x7F) != functionCode)
             {
-                throw new ModbusException(0, "The response does not answer the request.");
+                throw new ModbusException("The response does not answer the request.");
             }
 
             if ((head[1] & 0x80) != 0)
             {
-                throw new ModbusException(head[2], $"The device answered with exception code {head[2]}.");
+                throw new ModbusException($"The device answered with exception code {head[2]}.");
             }
 
             return response;

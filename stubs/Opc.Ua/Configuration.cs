@@ -119,8 +119,6 @@ namespace Opc.Ua
     public class EndpointDescription
     {
         public string EndpointUrl { get; set; }
-        public MessageSecurityMode SecurityMode { get; set; }
-        public string SecurityPolicyUri { get; set; }
     }
 }
 

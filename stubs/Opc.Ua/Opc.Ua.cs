@@ -22,7 +22,6 @@ namespace Opc.Ua
         public bool Equals(NodeId other) => other is not null && NamespaceIndex == other.NamespaceIndex && Equals(Identifier, other.Identifier);
         public override bool Equals(object obj) => Equals(obj as NodeId);
         public override int GetHashCode() => HashCode.Combine(NamespaceIndex, Identifier);
-        public override string ToString() => $"ns={NamespaceIndex};i={Identifier}";
     }
 
     public sealed class ExpandedNodeId(uint identifier, string namespaceUri)
@@ -37,7 +36,6 @@ namespace Opc.Ua
         public ushort NamespaceIndex { get; } = namespaceIndex;
 
         public static implicit operator QualifiedName(string name) => new(name);
-        public override string ToString() => Name;
     }
 
     public sealed class LocalizedText(string text)
@@ -45,7 +43,6 @@ namespace Opc.Ua
         public string Text { get; } = text;
 
         public static implicit operator LocalizedText(string text) => text is null ? null : new(text);
-        public override string ToString() => Text;
     }
 
     public readonly struct StatusCode(uint code) : IEquatable<StatusCode>
@@ -302,11 +299,6 @@ namespace Opc.Ua
     }
 
     public class BaseDataVariableState(NodeState parent) : BaseVariableState(parent);
-
-    public class BaseDataVariableState<T>(NodeState parent) : BaseDataVariableState(parent)
-    {
-        public new T Value { get => base.Value is T value ? value : default; set => base.Value = value; }
-    }
 
     public class PropertyState(NodeState parent) : BaseVariableState(parent);
 

@@ -33,12 +33,12 @@ namespace Opc.Ua.Server
         public INodeIdFactory NodeIdFactory { get; set; }
     }
 
-    public class CustomNodeManager2 : INodeIdFactory
+    public class CustomNodeManager2
     {
         protected CustomNodeManager2(IServerInternal server, params string[] namespaceUris)
         {
             Server = server;
-            SystemContext = new ServerSystemContext(server) { NodeIdFactory = this };
+            SystemContext = new ServerSystemContext(server);
 
             foreach (string uri in namespaceUris)
             {
@@ -87,11 +87,9 @@ namespace Opc.Ua.Server
             return nodeId is not null && PredefinedNodes.TryGetValue(nodeId, out NodeState node) ? node : null;
         }
 
-        public virtual NodeId New(ISystemContext context, NodeState node)
+        public NodeId New(ISystemContext context, NodeState node)
         {
-            return SystemContext.NodeIdFactory == this
-                ? new NodeId(Guid.NewGuid())
-                : SystemContext.NodeIdFactory.New(context, node);
+            return SystemContext.NodeIdFactory.New(context, node);
         }
     }
 
@@ -165,17 +163,11 @@ namespace Opc.Ua.Server
         }
 
         /// <summary>
-        /// One endpoint per base address and security policy of the configuration.
+        /// One endpoint per base address of the configuration.
         /// </summary>
         public EndpointDescription[] GetEndpoints()
         {
-            return [.. _configuration.ServerConfiguration.BaseAddresses.SelectMany(address =>
-                _configuration.ServerConfiguration.SecurityPolicies.Select(policy => new EndpointDescription
-                {
-                    EndpointUrl = address,
-                    SecurityMode = policy.SecurityMode,
-                    SecurityPolicyUri = policy.SecurityPolicyUri,
-                }))];
+            return [.. _configuration.ServerConfiguration.BaseAddresses.Select(address => new EndpointDescription { EndpointUrl = address })];
         }
 
         internal async Task StartAsync(ApplicationConfiguration configuration)

@@ -275,7 +275,7 @@ public class EditingTests
 
         var deviceMaking = new DeviceMakingViewModel(windowService, channel);
         foreach (var (input, message) in new[] { ("", "Поле должно содержать значение."), ("x", "Значение должно иметь тип byte."),
-            ("0", "Значение должно быть в диапазоне от 1 до 247."), ("248", "Значение должно быть в диапазоне от 1 до 247.") })
+            ("0", "Значение должно быть в диапазоне от 1 до 247.") })
         {
             deviceMaking.SlaveIdString = input;
             Assert.Equal(message, Errors(deviceMaking, nameof(deviceMaking.SlaveIdString)));

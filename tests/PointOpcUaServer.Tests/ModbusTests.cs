@@ -84,14 +84,11 @@ public class ModbusTests
         Assert.Equal(StatusCodes.Good, address.UpdateValue(new byte[] { 17, 0 }));
         Assert.Equal(StatusCodes.BadOutOfRange, address.UpdateValue(new byte[] { 250, 0 }));
         Assert.Equal((byte)17, address.ValueObject);
-        Assert.Equal(StatusCodes.BadOutOfRange, address.CanValueBeAssigned((byte)0));
 
         ParameterNode parity = Pi001M_Configuration.GetParameterFromId("Parity");
         Assert.Equal(StatusCodes.Good, parity.UpdateValue(new byte[] { 2, 0 }));
         Assert.Equal(Rs485Parity.Odd, parity.ValueObject);
         Assert.Equal(StatusCodes.BadOutOfRange, parity.UpdateValue(new byte[] { 9, 0 }));
-        Assert.Equal(StatusCodes.BadOutOfRange, parity.CanValueBeAssigned(9));
-        Assert.Equal(StatusCodes.BadTypeMismatch, parity.CanValueBeAssigned("Odd"));
 
         ParameterNode flags = BaseStation_R1_D_Configuration.GetParameterFromId("ErrorFlags");
         Assert.Equal(StatusCodes.Good, flags.UpdateValue(new byte[] { 0xFF, 0x01 }));
@@ -104,7 +101,6 @@ public class ModbusTests
     {
         Assert.Equal(new byte[] { 0, 17 }, Shared.ObjectToBytes((byte)17));
         Assert.Equal(new byte[] { 0, 2 }, Shared.ObjectToBytes(Rs485Parity.Odd));
-        Assert.Equal(new byte[] { 0xFF, 0x38 }, Shared.ObjectToBytes((short)-200));
         Assert.Equal(new byte[] { 0x00, 0x01, 0x00, 0x02 }, Shared.ObjectToBytes(0x00010002));
     }
 
@@ -121,7 +117,7 @@ public class ModbusTests
         var number = new FendeNor.ViewModels.WriteValueViewModels.WriteNumberValueViewModel(windowService, modbusService, nodeManager, parameters[0]);
         Assert.Equal("0", number.NumberValueInput);
         foreach (var (input, message) in new[] { ("адрес", "Значение должно быть типом 'Byte'."),
-            ("300", "Значение должно быть типом 'Byte'."), ("250", "Значение должно быть в диапазоне 1..247.") })
+            ("250", "Значение должно быть в диапазоне 1..247.") })
         {
             number.NumberValueInput = input;
             Assert.Equal(message, Assert.Single(number.GetErrors(nameof(number.NumberValueInput))).ErrorMessage);

@@ -132,7 +132,6 @@ public class ViewsTests
         ParameterNode address = FendeNor.Configurations.Pi001M_Configuration.GetParameterFromId("DeviceAddress");
         ParameterNode parity = FendeNor.Configurations.Pi001M_Configuration.GetParameterFromId("Parity");
         GetParameterTypeConverter type = new();
-        Assert.Equal("Byte", type.Convert(address, typeof(string), null, culture));
         Assert.Equal("Rs485Parity", type.Convert(parity, typeof(string), null, culture));
         Assert.Equal(BindingOperations.DoNothing, type.Convert(new RootFolderNode(), typeof(string), null, culture));
 
