@@ -59,10 +59,22 @@ public class EditingTests
         parameterMaking.SelectedParametersFoldersName = parameterMaking.ParametersFoldersNames[1];
         parameterMaking.SelectedParameterName = parameterMaking.ParametersNames.Single(item => item.Id == "Parity");
         parameterMaking.PollingTimeInSecondsInput = "15";
+        (parameterMaking.SymbolicName, parameterMaking.DisplayName, parameterMaking.Description) = ("PortParity", "Чётность", "Порт");
         parameterMaking.SetCommand.Execute(null);
         await Ui.Until(() => device.Children.Count == 1);
         var parity = Assert.IsType<ParameterNode<Rs485Parity>>(device.Children[0]);
-        Assert.Equal(15, parity.PollingTimeInSeconds);
+        Assert.Equal((15, "PortParity", "Чётность", "Порт"), (parity.PollingTimeInSeconds, parity.SymbolicName, parity.DisplayName, parity.Description));
+
+        TreeMenus.Click(window, device, "Добавить параметр");
+        var secondMaking = await Ui.Dialog<ParameterMakingViewModel>(window);
+        secondMaking.SelectedParametersFoldersName = secondMaking.ParametersFoldersNames[1];
+        secondMaking.SelectedParameterName = secondMaking.ParametersNames.Single(item => item.Id == "Parity");
+        (secondMaking.SymbolicName, secondMaking.DisplayName) = ("ParityB", "Чётность B");
+        secondMaking.SetCommand.Execute(null);
+        await Ui.Until(() => device.Children.Count == 2);
+        Assert.Equal([("PortParity", "Чётность"), ("ParityB", "Чётность B")], device.Children.Select(item => (item.SymbolicName, item.DisplayName)));
+        TreeMenus.Click(window, device.Children[1], "Удалить");
+        await Ui.Answer(window, "Да");
 
         TreeMenus.Click(window, device, "Добавить группу параметров");
         (await Ui.Dialog<ParametersFolderMakingViewModel>(window)).SetCommand.Execute(null);
@@ -71,7 +83,7 @@ public class EditingTests
         TreeMenus.Click(window, device, "Добавить конфигурацию");
         (await Ui.Dialog<ConfigurationMakingViewModel>(window)).SetCommand.Execute(null);
         await Ui.Until(() => device.Children.Count == 4);
-        Assert.Equal(["Parity", "TemperatureFolder", "NewParametersGroup", "Pi001M_Configuration"],
+        Assert.Equal(["PortParity", "TemperatureFolder", "NewParametersGroup", "Pi001M_Configuration"],
             device.Children.Select(item => item.SymbolicName));
         Assert.Equal(3, device.Children[3].Children.Count);
 

@@ -652,7 +652,10 @@ namespace FendeNor.ViewModels
             if (dialogResult.HasValue && dialogResult.Value)
             {
                 var selectedParameter = ((ParameterMakingViewModel)parameterMaking).SelectedParameter;
-                selectedParameter!.ReadOneTime = ((ParameterMakingViewModel)parameterMaking).ReadOneTime;
+                selectedParameter!.SymbolicName = parameterMaking.SymbolicName;
+                selectedParameter.DisplayName = parameterMaking.DisplayName;
+                selectedParameter.Description = parameterMaking.Description;
+                selectedParameter.ReadOneTime = ((ParameterMakingViewModel)parameterMaking).ReadOneTime;
                 selectedParameter.PollingTimeInSeconds = int.Parse(((ParameterMakingViewModel)parameterMaking).PollingTimeInSecondsInput);
                 AddNode(parent, selectedParameter);
             }
