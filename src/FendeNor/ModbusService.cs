@@ -108,7 +108,7 @@ namespace FendeNor
             (ModbusRtuClient client, SemaphoreSlim semaphore) = _connections[communicationChannel];
 
             if (!client.IsConnected)
-                return;
+                throw new InvalidOperationException();
 
             await semaphore.WaitAsync();
 

@@ -100,6 +100,17 @@ public class EditingTests
         parityEditing.SetCommand.Execute(null);
         await Ui.Until(() => parity.DisplayName == "Чётность порта");
 
+        // A name is unique among siblings: the device may take its parameter's names, not its group's.
+        TreeMenus.Click(window, device, "Редактировать");
+        var deviceEditing = await Ui.Dialog<DeviceMakingViewModel>(window);
+        (deviceEditing.SymbolicName, deviceEditing.DisplayName) = ("PortParity", "Чётность порта");
+        Assert.False(deviceEditing.HasErrors);
+        deviceEditing.SetCommand.Execute(null);
+        await Ui.Until(() => device.SymbolicName == "PortParity");
+        Assert.Equal(("Чётность порта", "root/Line1/PortParity/PortParity"), (device.DisplayName, parity.BrowseName));
+        Assert.Throws<ArgumentException>(() => device.SymbolicName = group.SymbolicName);
+        Assert.Throws<ArgumentException>(() => device.DisplayName = group.DisplayName);
+
         Assert.False(TreeMenus.Open(window, parity).Single(item => (string)item.Header == _moves[0]).IsEffectivelyEnabled);
         TreeMenus.Click(window, parity, "Переместить вниз");
         Assert.Same(parity, device.Children[1]);

@@ -49,6 +49,16 @@ public class ModbusTests
         SerialLine.Until(() => parameters[0].Timestamp > temperatureRead, 10000);
         Assert.Equal(addressRead, parameters[1].Timestamp);
 
+        // A port that closes between two polls is a lost communication.
+        SerialLine.Until(() => parameters[3].Timestamp > parameters[0].Timestamp);
+        var connections = (System.Collections.IDictionary)typeof(ModbusService)
+            .GetField("_connections", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
+        foreach ((FluentModbus.ModbusRtuClient Client, SemaphoreSlim) connection in connections.Values)
+        {
+            connection.Client.Close();
+        }
+        SerialLine.Until(() => parameters[0].Status == StatusCodes.BadNoCommunication, 15000);
+
         await Stop(service);
         Assert.All(parameters, item => Assert.Equal(StatusCodes.BadWaitingForInitialData, item.Status));
         Assert.All(parameters, item => Assert.Null(item.ValueObject));
@@ -58,11 +68,12 @@ public class ModbusTests
     public async Task BaseStation_SwapsBytesWithinEachRegister()
     {
         using SerialLine line = new();
-        line.StartDevice(1, "0=1", "1=2");
-        var (service, _, parameters) = Start(Trees.Channel(line.ProgramPort, DeviceType.BaseStation_R1_D, "DeviceId"));
-        SerialLine.Until(() => parameters[0].Timestamp != null);
+        line.StartDevice(1, "0=1", "1=2", "81=2", "82=1");
+        var (service, _, parameters) = Start(Trees.Channel(line.ProgramPort, DeviceType.BaseStation_R1_D, "DeviceId", "P2PFrequency", "SendAcknowledgeReceipt"));
+        SerialLine.Until(() => parameters.All(item => item.Timestamp != null));
 
         Assert.Equal(0x00020001u, parameters[0].ValueObject);
+        Assert.Equal(new object[] { P2PFrequency.Freq869_3MHz, SendReceivingDataAcknowledgment.Send }, parameters.Skip(1).Select(item => item.ValueObject));
         await Stop(service);
     }
 
@@ -102,6 +113,7 @@ public class ModbusTests
         Assert.Equal(new byte[] { 0, 17 }, Shared.ObjectToBytes((byte)17));
         Assert.Equal(new byte[] { 0, 2 }, Shared.ObjectToBytes(Rs485Parity.Odd));
         Assert.Equal(new byte[] { 0x00, 0x01, 0x00, 0x02 }, Shared.ObjectToBytes(0x00010002));
+        Assert.Equal(new byte[] { 0xFF, 0xFB }, Shared.ObjectToBytes((sbyte)-5));
     }
 
     [Avalonia.Headless.XUnit.AvaloniaFact]

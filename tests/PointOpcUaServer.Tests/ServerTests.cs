@@ -1,4 +1,5 @@
 using System.Net;
+using Avalonia.VisualTree;
 using FendeNor;
 using FendeNor.Models;
 using FendeNor.Models.Nodes;
@@ -71,6 +72,35 @@ public class ServerTests
         Assert.Contains("Не удалось открыть порт '/dev/cytavo-no-such-port'.", await Start());
 
         Assert.Equal(ServerRunningStatus.NotRunning, viewModel.RunningStatus);
+
+        // A start that fails after the ports are open ends not running, with the ports released for the next start.
+        using SerialLine line = new();
+        (channel.ComPort, channel.ReadTimeoutInMs, channel.WriteTimeoutInMs) = (line.ProgramPort, 300, 300);
+        List<ServerRunningStatus> statuses = [];
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.RunningStatus)) statuses.Add(viewModel.RunningStatus); };
+        string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        string blocked = Directory.CreateTempSubdirectory("cytavo-data-").FullName;
+        File.WriteAllText(Path.Combine(blocked, "CytaVo"), "a file where the certificate store should be");
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", blocked);
+        try
+        {
+            viewModel.StartServerCommand.Execute(null);
+            (await Ui.Dialog<PortInputViewModel>(window)).SetCommand.Execute(null);
+            await Ui.Until(() => statuses.Count == 2);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+        Assert.Equal([ServerRunningStatus.InProgress, ServerRunningStatus.NotRunning], statuses);
+
+        viewModel.StartServerCommand.Execute(null);
+        (await Ui.Dialog<PortInputViewModel>(window)).SetCommand.Execute(null);
+        await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.Running);
+        Assert.DoesNotContain(window.GetVisualDescendants().OfType<Avalonia.Controls.Notifications.NotificationCard>(),
+            card => ((Avalonia.Controls.Notifications.INotification)card.Content).Message.Contains("Не удалось открыть порт"));
+        viewModel.StopServerCommand.Execute(null);
+        await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.NotRunning);
     }
 
     [Fact]
@@ -92,6 +122,7 @@ public class ServerTests
         SerialLine.Until(() => { lock (line.DeviceOutput) { return line.DeviceOutput.Contains("Register 35 = 2"); } });
 
         Assert.Equal(StatusCodes.BadOutOfRange, address.WriteValue(nodeManager.SystemContext, (byte)250).StatusCode);
+        Assert.Equal(StatusCodes.BadTypeMismatch, address.WriteValue(nodeManager.SystemContext, 17).StatusCode);
         Assert.Equal(StatusCodes.BadOutOfRange, parity.WriteValue(nodeManager.SystemContext, 9).StatusCode);
         Assert.Equal(StatusCodes.BadTypeMismatch, parity.WriteValue(nodeManager.SystemContext, "Odd").StatusCode);
         Assert.Equal((byte)17, address.Value);

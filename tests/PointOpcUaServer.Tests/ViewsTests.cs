@@ -129,6 +129,9 @@ public class ViewsTests
         Assert.Equal(false, greater.Convert(1, typeof(bool), "1", culture));
         Assert.Equal(BindingOperations.DoNothing, greater.Convert(null, typeof(bool), "1", culture));
 
+        GetNodesPathConverter path = new();
+        Assert.Equal(new object[] { "Новый файл", "/tmp/tree.json" }, new[] { "", "/tmp/tree.json" }.Select(item => path.Convert(item, typeof(string), null, culture)));
+
         ParameterNode address = FendeNor.Configurations.Pi001M_Configuration.GetParameterFromId("DeviceAddress");
         ParameterNode parity = FendeNor.Configurations.Pi001M_Configuration.GetParameterFromId("Parity");
         GetParameterTypeConverter type = new();

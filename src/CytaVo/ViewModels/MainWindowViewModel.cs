@@ -186,6 +186,8 @@ namespace FendeNor.ViewModels
                 }
                 catch (Exception exc)
                 {
+                    RunningStatus = ServerRunningStatus.NotRunning;
+                    _modbusService.CloseConnections();
                     Dispatcher.UIThread.Post(() =>
                     {
                         ShowNotification("Ошибка", exc.Message, NotificationType.Error);
@@ -423,7 +425,7 @@ namespace FendeNor.ViewModels
         {
             var communicationNodeMaking = new CommunicationChannelMakingViewModel(_windowService, (RootFolderNode)parent);
             var dialogResult = await _windowService.ShowDialog(communicationNodeMaking, "Создание элемента");
-            if (dialogResult.HasValue)
+            if (dialogResult.HasValue && dialogResult.Value)
             {
                 var child = new CommunicationChannelNode(null)
                 {

@@ -38,7 +38,7 @@ namespace FendeNor
                 nameof(UInt32) => BitConverter.GetBytes((uint)value),
                 nameof(UInt64) => BitConverter.GetBytes((ulong)value),
                 nameof(Byte) => [(byte)value, 0],
-                nameof(SByte) => [(byte)(sbyte)value, 0],
+                nameof(SByte) => BitConverter.GetBytes((short)(sbyte)value),
                 _ => throw new NotSupportedException($"Тип {valueType.Name} не поддерживается."),
             };
 

@@ -665,7 +665,7 @@ public class BaseStation_R1_D_Configuration : IDeviceConfiguration
                 break;
             case "SendAcknowledgeReceipt":
                 parameter = IDeviceConfiguration.CreateParameter<SendReceivingDataAcknowledgment>(DeviceType.BaseStation_R1_D,
-                    id, 81, 1, "Отправлять подтверждение приема", true, true);
+                    id, 82, 1, "Отправлять подтверждение приема", true, true);
                 break;
         }
         

@@ -18,7 +18,7 @@ namespace FendeNor.Converters
                 return "Новый файл";
             }
 
-            return BindingValue<object>.DoNothing;
+            return value;
         }
 
         public object? ConvertBack(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)

@@ -85,7 +85,12 @@ namespace FendeNor.Models.Nodes
         {
             ArgumentNullException.ThrowIfNull(valueToAssign);
 
-            if ((valueToAssign is T c) && !IsValueWithinRange(valueToAssign))
+            if (valueToAssign is not T)
+            {
+                return StatusCodes.BadTypeMismatch;
+            }
+
+            if (!IsValueWithinRange(valueToAssign))
             {
                 return StatusCodes.BadOutOfRange;
             }

@@ -43,6 +43,11 @@ namespace FendeNor.Models.Nodes
                     {
                         BrowseName = _symbolicName;
                     }
+
+                    foreach (var child in _children)
+                    {
+                        child.SymbolicName = child.SymbolicName;
+                    }
                 }
                 else
                 {
@@ -150,9 +155,9 @@ namespace FendeNor.Models.Nodes
         {
             ArgumentException.ThrowIfNullOrEmpty(symbolicName);
 
-            foreach (var child in _children)
+            foreach (var child in _parent?._children ?? [])
             {
-                if (symbolicName == child.SymbolicName)
+                if (child != this && symbolicName == child.SymbolicName)
                 {
                     return false;
                 }
@@ -165,9 +170,9 @@ namespace FendeNor.Models.Nodes
         {
             ArgumentException.ThrowIfNullOrEmpty(displayName);
 
-            foreach (var child in _children)
+            foreach (var child in _parent?._children ?? [])
             {
-                if (displayName == child.DisplayName)
+                if (child != this && displayName == child.DisplayName)
                 {
                     return false;
                 }
