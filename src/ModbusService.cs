@@ -72,8 +72,7 @@ namespace FendeNor
         {
             foreach (var kvp in _connections)
             {
-                var connection = kvp.Value;
-                connection.Client.Close();
+                kvp.Value.Client.Close();
                 _connections.Remove(kvp.Key);
             }
         }
@@ -155,13 +154,13 @@ namespace FendeNor
             semaphore.Release();
         }
 
-        private static void ProcessBatchData(PointNodeManager nodeManager, DeviceNode device, List<ParameterNode> batch, Memory<byte> memory, ushort startAddrerss)
+        private static void ProcessBatchData(PointNodeManager nodeManager, DeviceNode device, List<ParameterNode> batch, Memory<byte> memory, ushort startAddress)
         {
             Span<byte> fullBatchBytes = memory.Span;
 
             foreach (ParameterNode parameter in batch)
             {
-                int offset = (parameter.AddressStart - startAddrerss) * 2;
+                int offset = (parameter.AddressStart - startAddress) * 2;
 
                 int count = parameter.AddressCount * 2;
                 Span<byte> bytes = fullBatchBytes.Slice(offset, count);
@@ -309,7 +308,7 @@ namespace FendeNor
                 }
 
                 // б. ждем секунд - интервал следующего опроса.
-                if (await WaitAsync(((uint)periodInSeconds)) == false)
+                if (await WaitAsync((uint)periodInSeconds) == false)
                     break;
             }
 
@@ -346,11 +345,8 @@ namespace FendeNor
             // After errors
             foreach (ParameterNode parameter in parameters)
             {
-                uint badNoCommunication = StatusCodes.BadNoCommunication;
-                DateTime timestamp = DateTime.Now;
-
-                parameter.Status = badNoCommunication;
-                parameter.Timestamp = timestamp;
+                parameter.Status = StatusCodes.BadNoCommunication;
+                parameter.Timestamp = DateTime.Now;
 
                 ParameterVariableState opcUaParameter = nodeManager.FindOpcUaParameter(parameter);
                 parameter.UpdateOpcUaStateValue(opcUaParameter, nodeManager);
@@ -428,11 +424,8 @@ namespace FendeNor
             } while (attempt < errorCount);
 
             // After errors
-            uint badNoCommunication = StatusCodes.BadNoCommunication;
-            DateTime timestamp = DateTime.Now;
-
-            parameter.Status = badNoCommunication;
-            parameter.Timestamp = timestamp;
+            parameter.Status = StatusCodes.BadNoCommunication;
+            parameter.Timestamp = DateTime.Now;
 
             ParameterVariableState opcUaParameter = nodeManager.FindOpcUaParameter(parameter);
             parameter.UpdateOpcUaStateValue(opcUaParameter, nodeManager);

@@ -15,7 +15,7 @@ namespace FendeNor
         {
             string key = "Default";
 
-            if ((ServerNode)param is not null)
+            if (param is ServerNode)
             {
                 key = "NotNull";
             }

@@ -28,7 +28,7 @@ namespace FendeNor.Configurations
         public static abstract ParameterNode GetParameterFromId(string id);
 
         /// <summary>
-        /// Возвращает узел подпаки по её id
+        /// Возвращает узел подпапки по её id
         /// </summary>
         public static abstract ParametersFolderNode GetParametersFolderFromId(string id);
 
@@ -38,7 +38,7 @@ namespace FendeNor.Configurations
         public static abstract ParametersFolderNode GetConfiguration();
 
         /// <summary>
-        /// Создает параетр типа <typeparamref name="T"/> в соответствии со спецификаией Modbus для
+        /// Создает параметр типа <typeparamref name="T"/> в соответствии со спецификацией Modbus для
         /// PI-001M
         /// </summary>
         /// <typeparam name="T">Тип параметра</typeparam>
@@ -67,7 +67,7 @@ namespace FendeNor.Configurations
         }
 
         /// <summary>
-        /// Создает параетр типа <typeparamref name="T"/> в соответствии со спецификаией Modbus для
+        /// Создает параметр типа <typeparamref name="T"/> в соответствии со спецификацией Modbus для
         /// PI-001M с проверкой на ввод в нужном диапазоне
         /// </summary>
         /// <typeparam name="T">Тип параметра</typeparam>

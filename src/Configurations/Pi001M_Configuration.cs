@@ -250,7 +250,7 @@ namespace FendeNor.Configurations
         }
 
         /// <summary>
-        /// Возвращает узел подпаки по её id
+        /// Возвращает узел подпапки по её id
         /// </summary>
         public static ParametersFolderNode GetParametersFolderFromId(string id)
         {

@@ -9,13 +9,10 @@ namespace FendeNor.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            if (value is ServerRunningStatus)
+            if (value is ServerRunningStatus status)
             {
-                var status = (ServerRunningStatus)value;
-
-                if (parameter is ServerRunningStatus)
+                if (parameter is ServerRunningStatus statusParam)
                 {
-                    var statusParam = (ServerRunningStatus)parameter;
                     return status == statusParam;
                 }
             }

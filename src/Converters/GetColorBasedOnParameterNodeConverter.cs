@@ -11,14 +11,10 @@ namespace FendeNor.Converters
     {
         public object? Convert(IList<object?> values, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
         {
-            if (values[0] is ServerRunningStatus)
+            if (values[0] is ServerRunningStatus status)
             {
-                var status = (ServerRunningStatus)values[0];
-
-                if (values[1] is StatusCode)
+                if (values[1] is StatusCode statusCode)
                 {
-                    var statusCode = (StatusCode)values[1];
-
                     if (status != ServerRunningStatus.Running)
                     {
                         return Brushes.Transparent;

@@ -10,19 +10,15 @@ namespace FendeNor.Converters
     {
         public object? Convert(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
         {
-            if(value is ServerRunningStatus)
+            if(value is ServerRunningStatus statusValue)
             {
-                var statusValue = (ServerRunningStatus)value;
-
-                SolidColorBrush brush = statusValue switch
+                return statusValue switch
                 {
                     ServerRunningStatus.NotRunning => new SolidColorBrush(Colors.LightCoral),
                     ServerRunningStatus.InProgress => new SolidColorBrush(Colors.Yellow),
                     ServerRunningStatus.Running => new SolidColorBrush(Colors.LightGreen),
                     _ => new SolidColorBrush(Colors.Transparent),
                 };
-
-                return brush;
             }
 
             return new SolidColorBrush(Colors.Transparent);

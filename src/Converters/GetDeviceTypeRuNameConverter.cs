@@ -9,10 +9,8 @@ namespace FendeNor.Converters
     {
         public object? Convert(object value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
         {
-            if (value is DeviceType)
+            if (value is DeviceType deviceType)
             {
-                var deviceType = (DeviceType)value;
-
                 return deviceType switch
                 {
                     DeviceType.BaseStation_R1_D => "Базовая станция R1-Д",

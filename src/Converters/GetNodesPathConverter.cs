@@ -13,7 +13,7 @@ namespace FendeNor.Converters
                 return "Новый файл";
             }
 
-            if (value is string && string.IsNullOrEmpty((string)value))
+            if (value is string path && string.IsNullOrEmpty(path))
             {
                 return "Новый файл";
             }

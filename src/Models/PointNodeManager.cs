@@ -225,10 +225,8 @@ namespace FendeNor.Models
 
 			if (fieldInfo != null)
 			{
-				var value = fieldInfo.GetValue(null);
-				var dict = new NodeId(value, _namespaceIndex);
-				var state = FindNodeInAddressSpace(dict);
-				return state;
+				var nodeId = new NodeId(fieldInfo.GetValue(null), _namespaceIndex);
+				return FindNodeInAddressSpace(nodeId);
 			}
 			else
 			{

@@ -4,19 +4,19 @@ namespace FendeNor
 {
     public class UpdateChecker
     {
-        private string link = string.Empty;
+        private string _link = string.Empty;
 
-        public UpdateChecker(string LinkToJson) 
+        public UpdateChecker(string linkToJson) 
         {
-            link = LinkToJson;        
+            _link = linkToJson;        
         }
 
         /// <summary>
         /// Get last version from json server.
         /// </summary>       
-        public async Task<string> GetLastVersion(string AppName)
+        public async Task<string> GetLastVersion(string appName)
         {
-            if (link == string.Empty)
+            if (_link == string.Empty)
             {
                 return "";
             }
@@ -26,22 +26,22 @@ namespace FendeNor
             HttpClient client = new HttpClient();
             try
             {
-                HttpResponseMessage response = await client.GetAsync(link);
+                HttpResponseMessage response = await client.GetAsync(_link);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.BadRequest || response.StatusCode == System.Net.HttpStatusCode.NotFound)
                 {
                     return "";
                 }
 
-                string jsonContent = response.Content.ReadAsStringAsync().Result.ToString();
+                string jsonContent = await response.Content.ReadAsStringAsync();
 
-                List<AppInfo>? actualVersions = JsonSerializer.Deserialize<List<AppInfo>>(jsonContent, (JsonSerializerOptions?)null);
+                List<AppInfo>? actualVersions = JsonSerializer.Deserialize<List<AppInfo>>(jsonContent);
 
                 if (actualVersions != null)
                 {                    
-                    foreach (AppInfo item in actualVersions!)
+                    foreach (AppInfo item in actualVersions)
                     {
-                        if (item.name.Equals(AppName))
+                        if (item.name.Equals(appName))
                         {
                             version = item.version;
                             break;

@@ -11,7 +11,7 @@ namespace FendeNor
 {
     public class WindowService(Window window) : IWindowService
     {
-        private Window gw = window;
+        private readonly Window _window = window;
         private DialogWindow? _dialog;
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace FendeNor
                     return;
             }
 
-            gw.Close();
+            _window.Close();
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace FendeNor
                 WindowStartupLocation = WindowStartupLocation.CenterOwner
             };
 
-            return await MessageBoxManager.GetMessageBoxCustom(@params).ShowWindowDialogAsync(gw);
+            return await MessageBoxManager.GetMessageBoxCustom(@params).ShowWindowDialogAsync(_window);
         }
 
         /// <summary>
@@ -51,9 +51,9 @@ namespace FendeNor
         /// </summary>       
         public async Task CopyTextToClipboard(string text)
         {
-            if (gw.Clipboard is not null)
+            if (_window.Clipboard is not null)
             {
-                await gw.Clipboard.SetTextAsync(text);
+                await _window.Clipboard.SetTextAsync(text);
             }
         }
 
@@ -65,7 +65,7 @@ namespace FendeNor
                 Title = title
             };
 
-            return await _dialog.ShowDialog<bool?>(gw);
+            return await _dialog.ShowDialog<bool?>(_window);
         }
 
         public async Task CloseDialog(bool? dialogResult, Func<Task>? onClosing = null)

@@ -134,9 +134,8 @@ namespace FendeNor.ViewModels
         private async Task<Tuple<bool, string>> GetActualVersion()
         {
             var currentVersion = _version!;
-            var appName = _appName;
             var checker = new UpdateChecker("https://updates.example/UpdateCheckerJson/apps.json");
-            var newVersion = await checker.GetLastVersion(appName);
+            var newVersion = await checker.GetLastVersion(_appName);
             if (newVersion == "")
             {
                 return Tuple.Create(true, currentVersion);
@@ -261,8 +260,8 @@ namespace FendeNor.ViewModels
                     return false;
                 }
             }
-            var resurt = _modbusService.TryOpenConnections([.. Nodes[0].Children.Cast<CommunicationChannelNode>()], out var errorsList);
-            if (!resurt)
+            var result = _modbusService.TryOpenConnections([.. Nodes[0].Children.Cast<CommunicationChannelNode>()], out var errorsList);
+            if (!result)
             {
                 string? errorString = null;
                 foreach (var error in errorsList!)
@@ -480,7 +479,6 @@ namespace FendeNor.ViewModels
             {
                 return;
             }
-            var fileName = Path.GetFileName(newFile);
             try
             {
                 var rootNode = NodesConfigurationSettings.GetConfiguration(newFile) ?? throw new InvalidOperationException();
@@ -588,7 +586,7 @@ namespace FendeNor.ViewModels
         [RelayCommand]
         public async Task AddDeviceAsync(ServerNode parent)
         {
-            NodeMakingViewModel deviceMaking;
+            DeviceMakingViewModel deviceMaking;
             if (parent is DevicesFolderNode devicesFolder)
             {
                 deviceMaking = new DeviceMakingViewModel(_windowService, devicesFolder);
@@ -604,13 +602,13 @@ namespace FendeNor.ViewModels
             var dialogResult = await _windowService.ShowDialog(deviceMaking, "Создание элемента");
             if (dialogResult.HasValue && dialogResult.Value)
             {
-                var child = new DeviceNode(null, ((DeviceMakingViewModel)deviceMaking).DeviceType)
+                var child = new DeviceNode(null, deviceMaking.DeviceType)
                 {
                     SymbolicName = deviceMaking.SymbolicName,
                     DisplayName = deviceMaking.DisplayName,
-                    SlaveId = byte.Parse(((DeviceMakingViewModel)deviceMaking).SlaveIdString!, System.Globalization.NumberStyles.Integer),
-                    ErrorCount = uint.Parse(((DeviceMakingViewModel)deviceMaking).ErrorCountInput, System.Globalization.NumberStyles.Integer),
-                    DelayAfterErrorInSeconds = uint.Parse(((DeviceMakingViewModel)deviceMaking).DelayAfterErrorInSecondsInput, System.Globalization.NumberStyles.Integer)
+                    SlaveId = byte.Parse(deviceMaking.SlaveIdString!, System.Globalization.NumberStyles.Integer),
+                    ErrorCount = uint.Parse(deviceMaking.ErrorCountInput, System.Globalization.NumberStyles.Integer),
+                    DelayAfterErrorInSeconds = uint.Parse(deviceMaking.DelayAfterErrorInSecondsInput, System.Globalization.NumberStyles.Integer)
                 };
                 AddNode(parent, child);
             }
@@ -637,7 +635,7 @@ namespace FendeNor.ViewModels
         [RelayCommand]
         public async Task AddParameterAsync(ServerNode parent)
         {
-            NodeMakingViewModel parameterMaking;
+            ParameterMakingViewModel parameterMaking;
             if (parent is DeviceNode device)
             {
                 parameterMaking = new ParameterMakingViewModel(_windowService, device);
@@ -653,12 +651,12 @@ namespace FendeNor.ViewModels
             var dialogResult = await _windowService.ShowDialog(parameterMaking, "Создание элемента");
             if (dialogResult.HasValue && dialogResult.Value)
             {
-                var selectedParameter = ((ParameterMakingViewModel)parameterMaking).SelectedParameter;
+                var selectedParameter = parameterMaking.SelectedParameter;
                 selectedParameter!.SymbolicName = parameterMaking.SymbolicName;
                 selectedParameter.DisplayName = parameterMaking.DisplayName;
                 selectedParameter.Description = parameterMaking.Description;
-                selectedParameter.ReadOneTime = ((ParameterMakingViewModel)parameterMaking).ReadOneTime;
-                selectedParameter.PollingTimeInSeconds = int.Parse(((ParameterMakingViewModel)parameterMaking).PollingTimeInSecondsInput);
+                selectedParameter.ReadOneTime = parameterMaking.ReadOneTime;
+                selectedParameter.PollingTimeInSeconds = int.Parse(parameterMaking.PollingTimeInSecondsInput);
                 AddNode(parent, selectedParameter);
             }
         }
@@ -810,7 +808,7 @@ namespace FendeNor.ViewModels
         }
         private static async Task<ApplicationConfiguration> CreateServerConfigurationAsync(string port)
         {
-            var applicationName = "CytaVo";
+            var applicationName = _appName;
             var hostName = Utils.GetHostName();
             var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             var pkiFolder = Path.Combine(localAppData, applicationName, "pki");

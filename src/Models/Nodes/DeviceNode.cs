@@ -123,7 +123,7 @@ namespace FendeNor.Models.Nodes
 			return configuration;
 		}
 
-		public List<(string id, string name)> GetParametersFoldersNames()
+		public List<(string DisplayName, string Id)> GetParametersFoldersNames()
 		{
 			return DeviceType switch
 			{
@@ -134,7 +134,7 @@ namespace FendeNor.Models.Nodes
 			};
 		}
 
-		public List<(string id, string name)> GetParametersNames(string parametersFolderId)
+		public List<(string DisplayName, string Id)> GetParametersNames(string parametersFolderId)
 		{
 			return DeviceType switch
 			{

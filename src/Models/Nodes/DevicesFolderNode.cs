@@ -27,7 +27,7 @@ namespace FendeNor.Models.Nodes
 
         public override BaseInstanceState GetOpcUaState(BaseInstanceState parent)
         {
-            if (parent is not null && parent is CommunicationChannelState ccs)
+            if (parent is not null && parent is CommunicationChannelState)
             {
                 return new DevicesFolderState(parent);
             }

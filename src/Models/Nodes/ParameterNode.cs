@@ -8,10 +8,10 @@ namespace FendeNor.Models.Nodes
 {
     public abstract class ParameterNode : ServerNode
     {
-        private static readonly string _nullValueObjectSymbolicName = "(Не инициализировано)";
+        private static readonly string _nullValueDisplayName = "(Не инициализировано)";
 
         protected object _valueObject;
-        private string _valueDisplayName = _nullValueObjectSymbolicName;
+        private string _valueDisplayName = _nullValueDisplayName;
         private bool _readOneTime = false;
         private int _pollingTimeInSeconds = 60;
 
@@ -88,7 +88,7 @@ namespace FendeNor.Models.Nodes
         public void ResetValue(StatusCode? status = null)
         {
             ValueObject = null;
-            ValueDisplayName = _nullValueObjectSymbolicName;
+            ValueDisplayName = _nullValueDisplayName;
             Timestamp = null;
 
             if (status.HasValue)
@@ -115,7 +115,7 @@ namespace FendeNor.Models.Nodes
         {
             if (value == null)
             {
-                return _nullValueObjectSymbolicName;
+                return _nullValueDisplayName;
             }
 
             var type = GetType().GenericTypeArguments[0];

@@ -19,7 +19,7 @@ namespace FendeNor.Models.Nodes
         {
             if (parent is not null)
             {
-                if (parent is DeviceState ds || parent is ParametersFolderState pfs)
+                if (parent is DeviceState || parent is ParametersFolderState)
                 {
                     return new ParametersFolderState(parent);
                 }

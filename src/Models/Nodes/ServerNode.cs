@@ -296,7 +296,7 @@ namespace FendeNor.Models.Nodes
             return _parent.FindParent<T>();
         }
 
-        public List<T> FindChildren<T>(bool findRecersively = false) where T : ServerNode
+        public List<T> FindChildren<T>(bool findRecursively = false) where T : ServerNode
         {
             var list = new List<T>();
 
@@ -307,9 +307,9 @@ namespace FendeNor.Models.Nodes
                     list.Add(t);
                 }
 
-                if (findRecersively)
+                if (findRecursively)
                 {
-                    var childList = child.FindChildren<T>(findRecersively: true);
+                    var childList = child.FindChildren<T>(findRecursively: true);
 
                     if (childList != null)
                     {

@@ -83,9 +83,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             {
                 if (usedComPorts != null)
                 {
-                    var freePortsBuilder = new List<string>();
-                    freePortsBuilder.AddRange(SerialPort.GetPortNames().Except(usedComPorts));
-                    AvailableComPorts = freePortsBuilder;
+                    AvailableComPorts = [.. SerialPort.GetPortNames().Except(usedComPorts)];
                 }
                 else
                 {
@@ -104,12 +102,12 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             _scanPortsInProgress = false;
         }
 
-        protected override void SaveNodeEdittedParameters(ServerNode nodeToEdit)
+        protected override void SaveNodeEditedParameters(ServerNode nodeToEdit)
         {
             if (nodeToEdit is not CommunicationChannelNode typedNodeToEdit)
                 throw new ArgumentException();
 
-            base.SaveNodeEdittedParameters(nodeToEdit);
+            base.SaveNodeEditedParameters(nodeToEdit);
             typedNodeToEdit.ComPort = SelectedComPort;
             typedNodeToEdit.BaudRating = SelectedBaudRating;
             typedNodeToEdit.Parity = SelectedParity;

@@ -118,12 +118,12 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             base.AssignProperties(nodeToEdit);
         }
 
-        protected override void SaveNodeEdittedParameters(ServerNode nodeToEdit)
+        protected override void SaveNodeEditedParameters(ServerNode nodeToEdit)
         {
             if (nodeToEdit is not DeviceNode typedNodeToEdit)
                 throw new System.ArgumentException();
 
-            base.SaveNodeEdittedParameters(nodeToEdit);
+            base.SaveNodeEditedParameters(nodeToEdit);
             typedNodeToEdit.SlaveId = byte.Parse(SlaveIdString, NumberStyles.Integer);
             typedNodeToEdit.ErrorCount = byte.Parse(ErrorCountInput, NumberStyles.Integer);
             typedNodeToEdit.DelayAfterErrorInSeconds = byte.Parse(DelayAfterErrorInSecondsInput, NumberStyles.Integer);

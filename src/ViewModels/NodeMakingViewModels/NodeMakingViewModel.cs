@@ -142,7 +142,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
         {
             if (NodeToEdit != null)
             {
-                SaveNodeEdittedParameters(NodeToEdit);
+                SaveNodeEditedParameters(NodeToEdit);
             }
             _windowService.CloseDialog(true, async delegate
             {
@@ -159,7 +159,7 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
                 InWork = nodeToEdit.InWork;
             }
         }
-        protected virtual void SaveNodeEdittedParameters(ServerNode nodeToEdit)
+        protected virtual void SaveNodeEditedParameters(ServerNode nodeToEdit)
         {
             nodeToEdit.SymbolicName = SymbolicName;
             nodeToEdit.DisplayName = DisplayName;

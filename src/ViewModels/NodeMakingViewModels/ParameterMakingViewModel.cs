@@ -31,9 +31,9 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
                 _selectedParametersFoldersName = value;
                 if (_selectedParametersFoldersName is not null)
                 {
-                    List<DisplayNameAndId> pNames = [];
-                    pNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
-                    ParametersNames = pNames.AsReadOnly();
+                    List<DisplayNameAndId> parameterNames = [];
+                    parameterNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                    ParametersNames = parameterNames.AsReadOnly();
                     SelectedParameterName = _parametersNames[0];
                 }
             }
@@ -100,9 +100,9 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
         protected override void AssignProperties(ServerNode nodeToEdit)
         {
             base.AssignProperties(nodeToEdit);
-            if (_parent is DeviceNode d)
+            if (_parent is DeviceNode device)
             {
-                _device = d;
+                _device = device;
             }
             else if (_device == null)
             {
@@ -110,13 +110,13 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             }
             if (nodeToEdit == null)
             {
-                List<DisplayNameAndId> fNames = [];
-                fNames.AddRange(_device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
-                ParametersFoldersNames = fNames.AsReadOnly();
+                List<DisplayNameAndId> folderNames = [];
+                folderNames.AddRange(_device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                ParametersFoldersNames = folderNames.AsReadOnly();
                 _selectedParametersFoldersName = ParametersFoldersNames[0];
-                List<DisplayNameAndId> pNames = [];
-                pNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
-                _parametersNames = pNames.AsReadOnly();
+                List<DisplayNameAndId> parameterNames = [];
+                parameterNames.AddRange(_device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+                _parametersNames = parameterNames.AsReadOnly();
                 SelectedParameterName = _parametersNames[0];
                 DisplayName = _selectedParameter.DisplayName;
                 SymbolicName = _selectedParameter.Id;
@@ -126,17 +126,17 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             }
             else
             {
-                ParameterNode p = (ParameterNode)nodeToEdit;
+                ParameterNode parameter = (ParameterNode)nodeToEdit;
                 bool isComplete = false;
-                foreach (DisplayNameAndId pFName in _device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
+                foreach (DisplayNameAndId folderName in _device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
                 {
-                    foreach (DisplayNameAndId pName in _device.GetParametersNames(pFName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
+                    foreach (DisplayNameAndId parameterName in _device.GetParametersNames(folderName.Id).Select(item => new DisplayNameAndId(item.Item1, item.Item2)).ToList())
                     {
-                        if (pName.Id == p.Id)
+                        if (parameterName.Id == parameter.Id)
                         {
                             isComplete = true;
-                            SelectedParametersFoldersName = pFName;
-                            SelectedParameterName = pName;
+                            SelectedParametersFoldersName = folderName;
+                            SelectedParameterName = parameterName;
                             break;
                         }
                     }
@@ -149,11 +149,11 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
                 {
                     throw new ArgumentException();
                 }
-                DisplayName = p.DisplayName;
-                SymbolicName = p.SymbolicName;
-                Description = p.Description;
-                ReadOneTime = p.ReadOneTime;
-                PollingTimeInSecondsInput = p.PollingTimeInSeconds.ToString();
+                DisplayName = parameter.DisplayName;
+                SymbolicName = parameter.SymbolicName;
+                Description = parameter.Description;
+                ReadOneTime = parameter.ReadOneTime;
+                PollingTimeInSecondsInput = parameter.PollingTimeInSeconds.ToString();
             }
         }
 
@@ -170,12 +170,12 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
             return ValidationResult.Success!;
         }
 
-        protected override void SaveNodeEdittedParameters(ServerNode nodeToEdit)
+        protected override void SaveNodeEditedParameters(ServerNode nodeToEdit)
         {
-            base.SaveNodeEdittedParameters(nodeToEdit);
-            ParameterNode p = (ParameterNode)nodeToEdit;
-            p.ReadOneTime = ReadOneTime;
-            p.PollingTimeInSeconds = int.Parse(PollingTimeInSecondsInput);
+            base.SaveNodeEditedParameters(nodeToEdit);
+            ParameterNode parameter = (ParameterNode)nodeToEdit;
+            parameter.ReadOneTime = ReadOneTime;
+            parameter.PollingTimeInSeconds = int.Parse(PollingTimeInSecondsInput);
         }
     }
 }

@@ -33,35 +33,35 @@ namespace FendeNor.ViewModels.NodeMakingViewModels
         }
         protected override void AssignProperties(ServerNode nodeToEdit)
         {
-            if (_parent is DeviceNode d)
+            if (_parent is DeviceNode device)
             {
-                _device = d;
+                _device = device;
             }
             else if (_device == null)
             {
                 _device = _parent.FindParent<DeviceNode>() ?? throw new ArgumentException();
             }
-            List<DisplayNameAndId> fNames = [];
-            fNames.AddRange(_device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
-            ParametersFoldersNames = fNames.AsReadOnly();
+            List<DisplayNameAndId> folderNames = [];
+            folderNames.AddRange(_device.GetParametersFoldersNames().Select(item => new DisplayNameAndId(item.Item1, item.Item2)));
+            ParametersFoldersNames = folderNames.AsReadOnly();
             SelectedParametersFoldersName = ParametersFoldersNames[0];
             base.AssignProperties(nodeToEdit);
         }
         public ParametersFolderNode GetParametersFolder()
         {
-            List<ParameterNode> childrens = _device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => _device.GetParameter(item.Item2)).ToList();
-            ParametersFolderNode f = new((ServerNode)null)
+            List<ParameterNode> children = _device.GetParametersNames(_selectedParametersFoldersName.Id).Select(item => _device.GetParameter(item.Id)).ToList();
+            ParametersFolderNode parametersFolder = new(null)
             {
                 SymbolicName = SymbolicName,
                 DisplayName = DisplayName,
                 Description = Description,
                 InWork = InWork
             };
-            foreach (ParameterNode child in childrens)
+            foreach (ParameterNode child in children)
             {
-                f.Children.Add(child);
+                parametersFolder.Children.Add(child);
             }
-            return f;
+            return parametersFolder;
         }
     }
 }

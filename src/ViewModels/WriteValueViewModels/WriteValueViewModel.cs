@@ -11,7 +11,7 @@ namespace FendeNor.ViewModels.WriteValueViewModels
         protected WriteValueViewModel(IWindowService windowService, ModbusService modbusService,
             PointNodeManager nodeManager, ParameterNode parameter)
         {
-            _windowService = windowService ?? throw new ArgumentNullException(nameof(_windowService));
+            _windowService = windowService ?? throw new ArgumentNullException(nameof(windowService));
             _modbusService = modbusService ?? throw new ArgumentNullException(nameof(modbusService));
             _nodeManager = nodeManager ?? throw new ArgumentNullException(nameof(nodeManager));
             Parameter = parameter ?? throw new ArgumentNullException(nameof(parameter));
