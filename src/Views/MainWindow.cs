@@ -70,8 +70,8 @@ namespace FendeNor.Views
             e.Cancel = true;
             if (DataContext is MainWindowViewModel viewModel)
             {
-                var can_close = await viewModel.DoBeforeExit();
-                if (can_close)
+                var canClose = await viewModel.DoBeforeExit();
+                if (canClose)
                 {
                     this.Closing -= MainWindow_Closing;
                     Close();
