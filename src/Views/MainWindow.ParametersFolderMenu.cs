@@ -8,8 +8,6 @@ using System;
 
 namespace FendeNor.Views;
 
-#pragma warning disable AVLN3001 // Unsupported x:DataType for binding source
-
 public partial class MainWindow : Window
 {
     private Button BuildParametersFolderNodeView()
