@@ -128,7 +128,7 @@ namespace FendeNor
                     if (currentEnd - batchStart <= 125)
                     {
                         currentBatch.Add(currentParameter);
-                        batchEnd = currentEnd;
+                        batchEnd = Math.Max(batchEnd, currentEnd);
                         i++;
                     }
                     else
@@ -163,7 +163,7 @@ namespace FendeNor
                 int offset = (parameter.AddressStart - startAddress) * 2;
 
                 int count = parameter.AddressCount * 2;
-                Span<byte> bytes = fullBatchBytes.Slice(offset, count);
+                Span<byte> bytes = fullBatchBytes.Slice(offset, count).ToArray();
 
                 if (device.DeviceType == DeviceType.BaseStation_R1_D || device.DeviceType == DeviceType.BaseStation_R1_D_1_27v)
                 {
@@ -419,7 +419,7 @@ namespace FendeNor
 
                     // если не удалось, ждем заданное количество секунд
                     if (await WaitAsync(secondsToWait) == false)
-                        return;
+                        break;
                 }
             } while (attempt < errorCount);
 

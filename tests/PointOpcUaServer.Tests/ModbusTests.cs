@@ -29,8 +29,12 @@ public class ModbusTests
     {
         using SerialLine line = new();
         line.StartDevice(1, "10=235", "30=1", "220=7", "680=1", "681=2");
-        var (service, nodeManager, parameters) = Start(Trees.PiChannel(line.ProgramPort,
-            "TemperatureTenths", "DeviceAddress", "SensorType", "TemperatureHundreds"));
+        RootFolderNode root = Trees.PiChannel(line.ProgramPort, "TemperatureTenths", "DeviceAddress", "SensorType", "TemperatureHundreds");
+        // A parameter within the registers of a longer one that sorts before it.
+        var high = IDeviceConfiguration.CreateParameter<short>(DeviceType.Pi001M, "TemperatureHigh", 680, 1, "Старшее слово", false, false);
+        high.PollingTimeInSeconds = 5;
+        root.FindChildren<DeviceNode>(true)[0].Children.Add(high);
+        var (service, nodeManager, parameters) = Start(root);
         SerialLine.Until(() => parameters.All(item => item.Timestamp != null));
 
         Assert.All(parameters, item => Assert.Equal(StatusCodes.Good, item.Status));
@@ -38,6 +42,7 @@ public class ModbusTests
         Assert.Equal((byte)1, parameters[1].ValueObject);
         Assert.Equal("Cu100", parameters[2].ValueDisplayName);
         Assert.Equal(0x00010002, parameters[3].ValueObject);
+        Assert.Equal((short)1, high.ValueObject);
         Assert.Equal((short)235, nodeManager.FindOpcUaParameter(parameters[0]).Value);
 
         await service.WriteParameterValueAsync(parameters[1], Shared.ObjectToBytes((byte)17), nodeManager);
@@ -62,6 +67,10 @@ public class ModbusTests
         await Stop(service);
         Assert.All(parameters, item => Assert.Equal(StatusCodes.BadWaitingForInitialData, item.Status));
         Assert.All(parameters, item => Assert.Null(item.ValueObject));
+
+        // A write after polling has stopped fails, and says so.
+        await service.WriteParameterValueAsync(parameters[1], Shared.ObjectToBytes((byte)18), nodeManager);
+        Assert.Equal(StatusCodes.BadNoCommunication, parameters[1].Status);
     }
 
     [Fact]
