@@ -30,13 +30,13 @@ namespace FendeNor.Models
 			_logger.LogInformation("Server starting.");
 		}
 
-		protected override ValueTask StartApplicationAsync(ApplicationConfiguration configuration, CancellationToken cancellationToken = default)
+		protected override async ValueTask StartApplicationAsync(ApplicationConfiguration configuration, CancellationToken cancellationToken = default)
 		{
 			try
 			{
 				_logger.LogInformation("Start server.");
 
-				return base.StartApplicationAsync(configuration, cancellationToken);
+				await base.StartApplicationAsync(configuration, cancellationToken);
 			}
 			catch (Exception ex)
 			{
@@ -52,7 +52,7 @@ namespace FendeNor.Models
 			_logger.LogInformation("Server started.");
 		}
 
-		public override System.Threading.Tasks.Task<CreateSessionResponse> CreateSessionAsync(
+		public override async System.Threading.Tasks.Task<CreateSessionResponse> CreateSessionAsync(
 			SecureChannelContext secureChannelContext,
 			RequestHeader requestHeader,
 			ApplicationDescription clientDescription,
@@ -68,10 +68,10 @@ namespace FendeNor.Models
 			try
 			{
 				_logger.LogInformation("{ApplicationUri} trying to connect to the server.", clientDescription.ApplicationUri);
-				Task<CreateSessionResponse> createSessionResponseTask = base.CreateSessionAsync(secureChannelContext, requestHeader, clientDescription, serverUri, endpointUrl, sessionName, clientNonce, clientCertificate, requestedSessionTimeout, maxResponseMessageSize, ct);
+				CreateSessionResponse createSessionResponse = await base.CreateSessionAsync(secureChannelContext, requestHeader, clientDescription, serverUri, endpointUrl, sessionName, clientNonce, clientCertificate, requestedSessionTimeout, maxResponseMessageSize, ct);
 				_logger.LogInformation("{ApplicationUri} connected.", clientDescription.ApplicationUri);
 
-				return createSessionResponseTask;
+				return createSessionResponse;
 			}
 			catch (Exception ex)
 			{

@@ -109,6 +109,7 @@ public class ModbusTests
         Assert.Equal(StatusCodes.Good, parity.UpdateValue(new byte[] { 2, 0 }));
         Assert.Equal(Rs485Parity.Odd, parity.ValueObject);
         Assert.Equal(StatusCodes.BadOutOfRange, parity.UpdateValue(new byte[] { 9, 0 }));
+        Assert.Equal(StatusCodes.BadOutOfRange, parity.UpdateValue((object)9));
 
         ParameterNode flags = BaseStation_R1_D_Configuration.GetParameterFromId("ErrorFlags");
         Assert.Equal(StatusCodes.Good, flags.UpdateValue(new byte[] { 0xFF, 0x01 }));

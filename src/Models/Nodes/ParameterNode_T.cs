@@ -92,7 +92,7 @@ namespace FendeNor.Models.Nodes
                 return StatusCodes.Good;
             }
 
-            return StatusCodes.BadTypeMismatch;
+            return status;
         }
 
         private bool TryReadEnum(ReadOnlySpan<byte> input, out T result)
