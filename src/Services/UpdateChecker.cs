@@ -23,7 +23,7 @@ namespace FendeNor
 
             string version = "";
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             try
             {
                 HttpResponseMessage response = await client.GetAsync(_link);
