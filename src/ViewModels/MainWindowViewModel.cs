@@ -180,7 +180,7 @@ namespace FendeNor.ViewModels
                 if (!CheckCommunicationChannels()) return;
                 try
                 {
-                    if (string.IsNullOrEmpty(port)) { return; }
+                    if (string.IsNullOrEmpty(port)) { _modbusService.CloseConnections(); return; }
                     await StartServerAsyncInternal(port);
                 }
                 catch (Exception exc)
@@ -294,6 +294,7 @@ namespace FendeNor.ViewModels
         {
             RunningStatus = ServerRunningStatus.InProgress;
             var configuration = await CreateServerConfigurationAsync(port);
+            Log.CloseAndFlush();
             Log.Logger = new LoggerConfiguration().WriteTo.File(configuration.TraceConfiguration.OutputFilePath!,
                 outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}",
                 rollOnFileSizeLimit: true,

@@ -43,6 +43,14 @@ public class ServerTests
         await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.NotRunning);
         Assert.Null(viewModel.ServerAddress);
         Assert.Empty(viewModel.NodeManager.PredefinedNodes);
+
+        // Started again, it logs to the same file, with the earlier start's log closed.
+        viewModel.StartServerCommand.Execute(null);
+        (await Ui.Dialog<PortInputViewModel>(window)).SetCommand.Execute(null);
+        await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.Running);
+        Assert.Single(new DirectoryInfo("/proc/self/fd").GetFileSystemInfos(), fd => fd.LinkTarget?.EndsWith("CytaVoLog.txt") == true);
+        viewModel.StopServerCommand.Execute(null);
+        await Ui.Until(() => viewModel.RunningStatus == ServerRunningStatus.NotRunning);
     }
 
     [Avalonia.Headless.XUnit.AvaloniaFact]
@@ -93,6 +101,11 @@ public class ServerTests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
         Assert.Equal([ServerRunningStatus.InProgress, ServerRunningStatus.NotRunning], statuses);
+
+        // A start cancelled at the port dialog leaves no port open.
+        viewModel.StartServerCommand.Execute(null);
+        await Ui.Dialog<PortInputViewModel>(window);
+        window.OwnedWindows.OfType<FendeNor.Views.DialogWindow>().Last().Close();
 
         viewModel.StartServerCommand.Execute(null);
         (await Ui.Dialog<PortInputViewModel>(window)).SetCommand.Execute(null);
